@@ -170,7 +170,7 @@ namespace HovedOpgave
         private System.Windows.Forms.ContextMenu contextMenu2;
         private System.Windows.Forms.Timer timer;
         private HovedOpgave.GUI.UdlejningsForm udlejning;
-        private System.Windows.Forms.IContainer components = null;
+        private System.ComponentModel.IContainer components = null;
         private Idle idle = new Idle();
         private DBManager db = DBManager.Instance();
         private int sortColumn = -1;

@@ -3,6 +3,8 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
+using HovedOpgave.DB;
+using HovedOpgave.GUI;
 
 namespace HovedOpgave{
     class Logic{
@@ -331,6 +333,68 @@ namespace HovedOpgave{
                 }
             } 
         }     
+        #endregion
+
+        #region GemKunde
+        //Opret kunden, eller opdater den hvis telefonnummeret findes i forvejen (som Form1.GemButton_Click)
+        public bool GemKunde(string telefonNr, string navn, string adresse, string postNr, string byNavn, string land, string email, string fax, string cvr, string kontaktperson)
+        {
+            try
+            {
+                System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(dbconn.ConnectionStringAsString());
+                System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("spAddKunde", con);
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Parameters.Add("@TelefonNr", SqlDbType.Int).Value = telefonNr;
+                cmd.Parameters.Add("@Navn", SqlDbType.VarChar).Value = navn;
+                cmd.Parameters.Add("@Adresse", SqlDbType.VarChar).Value = adresse;
+                cmd.Parameters.Add("@PostNr", SqlDbType.VarChar).Value = postNr;
+                cmd.Parameters.Add("@ByNavn", SqlDbType.VarChar).Value = byNavn;
+                cmd.Parameters.Add("@Land", SqlDbType.VarChar).Value = land;
+                cmd.Parameters.Add("@EMail", SqlDbType.VarChar).Value = email;
+                cmd.Parameters.Add("@Fax", SqlDbType.Int).Value = fax == "" ? "0" : fax;
+                cmd.Parameters.Add("@cvr", SqlDbType.VarChar).Value = cvr;
+                cmd.Parameters.Add("@Kontaktperson", SqlDbType.VarChar).Value = kontaktperson;
+
+                con.Open();
+                cmd.ExecuteNonQuery();
+                con.Close();
+                return true;
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Nogle felter er ikke udfyldt!");
+                return false;
+            }
+            catch (System.Data.SqlClient.SqlException)
+            {
+                if (MessageBox.Show(navn + " Vil blive gemt\nVil du fortsætte ?", "Gem Kunde", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                    return false;
+            }
+            try
+            {
+                System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(dbconn.ConnectionStringAsString());
+                System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("spUpdateKunde", con);
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Parameters.Add("@TelefonNr", SqlDbType.Int).Value = telefonNr;
+                cmd.Parameters.Add("@Navn", SqlDbType.VarChar).Value = navn;
+                cmd.Parameters.Add("@Adresse", SqlDbType.VarChar).Value = adresse;
+                cmd.Parameters.Add("@PostNr", SqlDbType.VarChar).Value = postNr;
+                cmd.Parameters.Add("@EMail", SqlDbType.VarChar).Value = email;
+                cmd.Parameters.Add("@Fax", SqlDbType.VarChar).Value = fax;
+                cmd.Parameters.Add("@cvr", SqlDbType.VarChar).Value = cvr;
+                cmd.Parameters.Add("@Kontaktperson", SqlDbType.VarChar).Value = kontaktperson;
+
+                con.Open();
+                cmd.ExecuteNonQuery();
+                con.Close();
+                return true;
+            }
+            catch (FormatException)
+            {
+                MessageBox.Show("Nogle felter er ikke udfyldt!");
+                return false;
+            }
+        }
         #endregion
 
         #region vis kunder

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using HovedOpgave.GUI;
+using HovedOpgave.DB;
 
 
 namespace HovedOpgave
