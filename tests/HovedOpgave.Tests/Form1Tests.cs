@@ -1,0 +1,230 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace HovedOpgave.Tests
+{
+    // Form1's egne jobs: kalender, specialreservation, slet reservation, statistik, oversigter og priser.
+    [Collection("ui")]
+    public class Form1Tests : IDisposable
+    {
+        static int næste = new Random().Next(1000, 9000) * 10;
+        readonly Form1 form1 = Ui.OpenForm1();
+        readonly DateTime dag = new DateTime(2027, 7, 12);
+
+        public void Dispose() { Ui.CloseAll(); }
+
+        static string Vogn(string type = "Kabe 560")
+        {
+            string vognnr = "T" + (++næste);
+            Db.Exec("spGemVogn", "@VognId", vognnr, "@Vogntype", "Campingvogn", "@Type", type, "@Alder", 3,
+                    "@Personer", 4, "@Vægt", 900, "@Totalvægt", 1200, "@Indretning", "Køjer");
+            return vognnr;
+        }
+
+        static int Kunde(string navn)
+        {
+            int telefon = 20000000 + (++næste);
+            Db.Exec("spAddKunde", "@TelefonNr", telefon, "@Navn", navn, "@Adresse", "Vej 1", "@PostNr", "8000", "@ByNavn", "Aarhus C",
+                    "@Land", "Danmark", "@EMail", "", "@Fax", 0, "@cvr", "", "@Kontaktperson", "");
+            return telefon;
+        }
+
+        void Lej(string vognnr, int telefon, DateTime start, DateTime slut)
+        {
+            Db.Exec("spOpretUdlejning", "@VognId", vognnr, "@TelefonNr", telefon.ToString(), "@GasKg", "11", "@LejeperiodeStart", start,
+                    "@LejeperiodeSlut", slut, "@Diverse", "", "@MånedId", start.Month.ToString(), "@SpecialPris", 1000m,
+                    "@Dato", DateTime.Now, "@Fortelt", 0);
+        }
+
+        static string[] Kolonne(ListView list, int kolonne)
+        {
+            return list.Items.Cast<ListViewItem>().Select(i => i.SubItems[kolonne].Text).ToArray();
+        }
+
+        void Klik(string menupunkt, string handler, params object[] args)
+        {
+            Ui.Get<ToolStripMenuItem>(form1, menupunkt).Select();
+            Ui.Call(form1, handler, args);
+        }
+
+        [Fact]
+        public void KolonneKlikSortererTalSomTalOgTekstSomTekst()
+        {
+            ListView list = Ui.Get<ListView>(form1, "listView7");
+            list.Items.Add(new ListViewItem(new[] { "Bo", "10" }));
+            list.Items.Add(new ListViewItem(new[] { "Alma", "9" }));
+            Ui.Call(form1, "listView7_ColumnClick", list, new ColumnClickEventArgs(1));
+            Assert.Equal(new[] { "9", "10" }, Kolonne(list, 1));
+            Ui.Call(form1, "listView7_ColumnClick", list, new ColumnClickEventArgs(1));
+            Assert.Equal(new[] { "10", "9" }, Kolonne(list, 1));
+            Ui.Call(form1, "listView7_ColumnClick", list, new ColumnClickEventArgs(0));
+            Assert.Equal(new[] { "Alma", "Bo" }, Kolonne(list, 0));
+        }
+
+        [Fact]
+        public void UdenBrugIFyrreMinutterLoggerUd()
+        {
+            for (int i = 0; i <= 2400; i++)
+                Ui.Call(form1, "timer_Tick", null, EventArgs.Empty);
+            Assert.False(form1.Visible);
+            Assert.False(form1.notifyIcon1.Visible);
+            Assert.NotNull(Application.OpenForms["LoginForm3"]);
+        }
+
+        [Fact]
+        public void KalenderViserUdlejedeOgLedigeVogne()
+        {
+            string udlejet = Vogn(), ledig = Vogn();
+            int telefon = Kunde("Kalender Kunde");
+            Lej(udlejet, telefon, dag.AddDays(-2), dag.AddDays(3));
+
+            Ui.Get<MonthCalendar>(form1, "monthCalendar1").SetDate(dag);
+            Ui.Call(form1, "monthCalendar1_MouseDown", null, null);
+
+            ListViewItem række = form1.listView2.Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == udlejet);
+            Assert.Equal(telefon.ToString(), række.Text);
+            Assert.Equal("Kalender Kunde", række.SubItems[1].Text);
+            Assert.Contains(ledig, Kolonne(form1.listView1, 1));
+            Assert.DoesNotContain(udlejet, Kolonne(form1.listView1, 1));
+        }
+
+        void VælgISpecialReservation(string vognnr)
+        {
+            ListView ledige = Ui.Get<ListView>(form1, "listView9");
+            ledige.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == vognnr).Selected = true;
+            Ui.Call(form1, "listView9_MouseDoubleClick", ledige, null);
+        }
+
+        void Udfyld(string felt, string tekst) { Ui.Get<TextBox>(form1, felt).Text = tekst; }
+
+        [Fact]
+        public void SpecialReservationGemmerKundeOgEnUdlejningPrVogn()
+        {
+            string vogn1 = Vogn(), vogn2 = Vogn();
+            string telefon = (30000000 + (++næste)).ToString();
+            Ui.Call(form1, "tabPage5_Enter", null, EventArgs.Empty);
+            VælgISpecialReservation(vogn1);
+            VælgISpecialReservation(vogn2);
+            Udfyld("SUTelefon", telefon);
+            Udfyld("SUNavn", "Special Kunde");
+            Udfyld("SUPrisPrVogn", "1500");
+            Ui.Get<ExtendedDateTimePicker>(form1, "SUStartDato").Value = dag;
+            Ui.Get<ExtendedDateTimePicker>(form1, "SUSlutDato").Value = dag.AddDays(9);
+
+            var beskeder = Ui.Answering(() => Ui.Call(form1, "GemButton_Click", null, EventArgs.Empty), "OK", "No");
+            Assert.Equal(new[] { "Reservation udført...", "ønsker du at udskrive en kvittering?" }, beskeder);
+            Assert.Equal(new[] { vogn1, vogn2 }, Db.Query("spKundeUdlejninger", "@TelefonNr", int.Parse(telefon))
+                                                     .Rows.Cast<System.Data.DataRow>().Select(r => r["Vognnr"].ToString()).OrderBy(v => v));
+
+            // Samme telefonnummer igen: kunden findes, og programmet tilbyder at opdatere den.
+            VælgISpecialReservation(Vogn());
+            Udfyld("SUNavn", "Special Kunde Ny");
+            Udfyld("SUPrisPrVogn", "1500");
+            beskeder = Ui.Answering(() => Ui.Call(form1, "GemButton_Click", null, EventArgs.Empty), "Yes", "OK", "No");
+            Assert.StartsWith("Special Kunde Ny Vil blive gemt", beskeder[0]);
+            Assert.Equal("Special Kunde Ny", Db.Query("spVisKunde", "@TelefonNr", int.Parse(telefon)).Rows[0]["Navn"]);
+            Assert.Equal(3, Db.Query("spKundeUdlejninger", "@TelefonNr", int.Parse(telefon)).Rows.Count);
+        }
+
+        [Fact]
+        public void SpecialReservationUdenPrisEllerVogneGemmerIkke()
+        {
+            Ui.Call(form1, "tabPage5_Enter", null, EventArgs.Empty);
+            Ui.Answering(() => Ui.Call(form1, "GemButton_Click", null, EventArgs.Empty), "No");
+            ErrorProvider fejl = Ui.Get<ErrorProvider>(form1, "errorProvider1");
+            Assert.Equal("skal udfyldes", fejl.GetError(Ui.Get<TextBox>(form1, "SUPrisPrVogn")));
+
+            Udfyld("SUPrisPrVogn", "1500");
+            var beskeder = Ui.Answering(() => Ui.Call(form1, "GemButton_Click", null, EventArgs.Empty), "OK", "No");
+            Assert.Equal("Du har ikke valgt nogen vogne", beskeder[0]);
+        }
+
+        [Fact]
+        public void FindOgSletReservationerPåTelefonOgNavn()
+        {
+            string vogn = Vogn();
+            int telefon = Kunde("Slet Kunde " + næste);
+            Lej(vogn, telefon, dag, dag.AddDays(1));
+            Lej(vogn, telefon, dag.AddDays(20), dag.AddDays(21));
+            ListView fundne = form1.listView12;
+
+            Udfyld("SletResTlf", telefon.ToString());
+            Ui.Call(form1, "button4_Click", null, EventArgs.Empty);
+            Assert.Equal("Slet Kunde " + næste, Ui.Get<TextBox>(form1, "SletResNavn").Text);
+            Assert.Equal(2, fundne.Items.Count);
+
+            Udfyld("SletResTlf", "");
+            Ui.Call(form1, "button4_Click", null, EventArgs.Empty);
+            Assert.Equal(telefon.ToString(), Ui.Get<TextBox>(form1, "SletResTlf").Text);
+            Assert.Equal(2, fundne.Items.Count);
+
+            fundne.Items[0].Selected = true;
+            Ui.Call(form1, "listView12_DoubleClick", fundne, EventArgs.Empty);
+            Ui.Call(form1, "button3_Click", null, EventArgs.Empty);
+            Assert.Single(fundne.Items);
+            Assert.Single(Db.Query("spKundeUdlejninger", "@TelefonNr", telefon).Rows);
+        }
+
+        [Fact]
+        public void StatistikForVogneOgKunder()
+        {
+            string vogn = Vogn("Statistik Vogn");
+            int telefon = Kunde("Statistik Kunde " + næste);
+            Lej(vogn, telefon, dag, dag.AddDays(1));
+            Lej(vogn, telefon, dag.AddDays(30), dag.AddDays(31));
+
+            Ui.Call(form1, "button1_Click", null, EventArgs.Empty);
+            ListViewItem v = Ui.Get<ListView>(form1, "listView3").Items.Cast<ListViewItem>().Single(i => i.Text == vogn);
+            Assert.Equal(new[] { "Statistik Vogn", "2", "Campingvogn" }, new[] { v.SubItems[1].Text, v.SubItems[2].Text, v.SubItems[3].Text });
+
+            Ui.Call(form1, "button5_Click", null, EventArgs.Empty);
+            ListViewItem k = Ui.Get<ListView>(form1, "listView7").Items.Cast<ListViewItem>().Single(i => i.Text == "Statistik Kunde " + næste);
+            Assert.Equal("2", k.SubItems[1].Text);
+        }
+
+        [Fact]
+        public void OversigterBetalSletKundeOgSletVogn()
+        {
+            string vogn = Vogn();
+            int telefon = Kunde("Oversigt Kunde");
+            Lej(vogn, telefon, dag, dag.AddDays(1));
+            Ui.Call(form1, "tabPage2_Enter", null, EventArgs.Empty);
+
+            Assert.Contains(vogn, Kolonne(form1.VogneView, 0));
+            Assert.Contains(telefon.ToString(), Kolonne(form1.kunderView, 0));
+            ListViewItem betaling = form1.betalingView.Items.Cast<ListViewItem>().Last(i => i.SubItems[1].Text == "Oversigt Kunde");
+            Assert.Equal("Ikke Betalt", betaling.SubItems[2].Text);
+            Assert.Equal(Color.LightPink, betaling.BackColor);
+
+            betaling.Selected = true;
+            Klik("betalItem", "betalingStrip_Click", null, EventArgs.Empty);
+            betaling = form1.betalingView.Items.Cast<ListViewItem>().Single(i => i.Text == betaling.Text);
+            Assert.Equal("Betalt", betaling.SubItems[2].Text);
+            Assert.NotEqual(Color.LightPink, betaling.BackColor);
+
+            form1.kunderView.Items.Cast<ListViewItem>().Single(i => i.Text == telefon.ToString()).Selected = true;
+            Ui.Answering(() => Klik("sletKundeItem", "kundeStrip_Click", null, EventArgs.Empty), "Yes");
+            Assert.DoesNotContain(telefon.ToString(), Kolonne(form1.kunderView, 0));
+
+            form1.VogneView.Items.Cast<ListViewItem>().Single(i => i.Text == vogn).Selected = true;
+            Ui.Answering(() => Klik("sletStrip", "vogneStrip_MouseClick", null, null), "Yes");
+            Assert.DoesNotContain(vogn, Kolonne(form1.VogneView, 0));
+        }
+
+        [Fact]
+        public void PriserViserMånederOgGasOgSletterGas()
+        {
+            Db.Exec("spGemGas", "@GasKg", 33, "@Pris", 250m);
+            Ui.Call(form1, "tabPage1_Enter", null, EventArgs.Empty);
+            Assert.Equal(12, form1.udlejningPrisView.Items.Count);
+            Assert.Equal("Januar", form1.udlejningPrisView.Items[0].Text);
+
+            form1.gasPrisView.Items.Cast<ListViewItem>().Single(i => i.Text == "33").Selected = true;
+            Ui.Answering(() => Klik("gasSletItem", "gasPrisStrip_Click", null, EventArgs.Empty), "Yes");
+            Assert.DoesNotContain("33", Kolonne(form1.gasPrisView, 0));
+        }
+    }
+}
