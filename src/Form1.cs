@@ -2226,7 +2226,7 @@ namespace HovedOpgave
             }
 
             // Fjerner vogne fra listView8
-            foreach (ListViewItem item in listView8.Items)
+            foreach (ListViewItem item in listView8.Items.OfType<ListViewItem>().ToArray())
                 listView8.Items.Remove(item);
             VisVogneISPReservation();
             MessageBox.Show("Reservation udført...");
@@ -2680,7 +2680,7 @@ namespace HovedOpgave
             SUGas.Text = "";
             SUDiverse.Text = "";
 
-            foreach (ListViewItem item in listView8.Items)
+            foreach (ListViewItem item in listView8.Items.OfType<ListViewItem>().ToArray())
                 listView8.Items.Remove(item);
 
             VisVogneISPReservation();
@@ -2770,7 +2770,7 @@ namespace HovedOpgave
 
         private void Slet_Click(object sender, EventArgs e)
         {
-            foreach (ListViewItem item in listView8.SelectedItems)
+            foreach (ListViewItem item in listView8.SelectedItems.OfType<ListViewItem>().ToArray())
                 listView8.Items.Remove(item);
             SUAntalVogne.Text = listView8.Items.Count.ToString();
 
@@ -2804,7 +2804,7 @@ namespace HovedOpgave
         private void tabPage5_Enter(object sender, EventArgs e)
         {
             VisVogneISPReservation();
-            foreach (ListViewItem item in listView8.Items)
+            foreach (ListViewItem item in listView8.Items.OfType<ListViewItem>().ToArray())
                 listView8.Items.Remove(item);
             SUGas.Items.Clear();
             SqlConnection con = new SqlConnection(db.ConnectionStringAsString());
@@ -3225,7 +3225,8 @@ namespace HovedOpgave
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("http://www.nordlys-software.example/Kontakt.aspx");
+            try { Process.Start("http://www.nordlys-software.example/Kontakt.aspx"); }
+            catch (Win32Exception) { Process.Start("xdg-open", "http://www.nordlys-software.example/Kontakt.aspx"); } // Mono 6.8 giver ikke selv adressen til xdg-open
         }
 
         private void listView12_MouseClick(object sender, MouseEventArgs e)

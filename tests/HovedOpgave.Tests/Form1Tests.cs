@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using HovedOpgave.GUI;
 using Xunit;
 
 namespace HovedOpgave.Tests
@@ -16,9 +17,10 @@ namespace HovedOpgave.Tests
 
         public void Dispose() { Ui.CloseAll(); }
 
-        static string Vogn(string type = "Kabe 560")
+        static string Vogn(string type = null)
         {
             string vognnr = "T" + (++næste);
+            type = type ?? "Kabe " + vognnr;
             Db.Exec("spGemVogn", "@VognId", vognnr, "@Vogntype", "Campingvogn", "@Type", type, "@Alder", 3,
                     "@Personer", 4, "@Vægt", 900, "@Totalvægt", 1200, "@Indretning", "Køjer");
             return vognnr;
@@ -44,6 +46,13 @@ namespace HovedOpgave.Tests
             return list.Items.Cast<ListViewItem>().Select(i => i.SubItems[kolonne].Text).ToArray();
         }
 
+        // Vælg en fane som brugeren gør; Enter-håndteringen kører som i programmet
+        void Fane(string fane)
+        {
+            Ui.Get<TabControl>(form1, "tabControl1").SelectedTab = Ui.Get<TabPage>(form1, fane);
+            Ui.Pump();
+        }
+
         void Klik(string menupunkt, string handler, params object[] args)
         {
             Ui.Get<ToolStripMenuItem>(form1, menupunkt).Select();
@@ -53,6 +62,7 @@ namespace HovedOpgave.Tests
         [Fact]
         public void KolonneKlikSortererTalSomTalOgTekstSomTekst()
         {
+            Fane("tabPage4");
             ListView list = Ui.Get<ListView>(form1, "listView7");
             list.Items.Add(new ListViewItem(new[] { "Bo", "10" }));
             list.Items.Add(new ListViewItem(new[] { "Alma", "9" }));
@@ -81,19 +91,21 @@ namespace HovedOpgave.Tests
             int telefon = Kunde("Kalender Kunde");
             Lej(udlejet, telefon, dag.AddDays(-2), dag.AddDays(3));
 
+            Fane("tabPage7");
             Ui.Get<MonthCalendar>(form1, "monthCalendar1").SetDate(dag);
             Ui.Call(form1, "monthCalendar1_MouseDown", null, null);
 
-            ListViewItem række = form1.listView2.Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == udlejet);
+            ListViewItem række = Ui.Get<ListView>(form1, "listView2").Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == udlejet);
             Assert.Equal(telefon.ToString(), række.Text);
             Assert.Equal("Kalender Kunde", række.SubItems[1].Text);
-            Assert.Contains(ledig, Kolonne(form1.listView1, 1));
-            Assert.DoesNotContain(udlejet, Kolonne(form1.listView1, 1));
+            Assert.Contains(ledig, Kolonne(Ui.Get<ListView>(form1, "listView1"), 1));
+            Assert.DoesNotContain(udlejet, Kolonne(Ui.Get<ListView>(form1, "listView1"), 1));
         }
 
         void VælgISpecialReservation(string vognnr)
         {
             ListView ledige = Ui.Get<ListView>(form1, "listView9");
+            ledige.SelectedItems.Clear();
             ledige.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == vognnr).Selected = true;
             Ui.Call(form1, "listView9_MouseDoubleClick", ledige, null);
         }
@@ -103,9 +115,9 @@ namespace HovedOpgave.Tests
         [Fact]
         public void SpecialReservationGemmerKundeOgEnUdlejningPrVogn()
         {
-            string vogn1 = Vogn(), vogn2 = Vogn();
+            string vogn1 = Vogn(), vogn2 = Vogn(), vogn3 = Vogn();
             string telefon = (30000000 + (++næste)).ToString();
-            Ui.Call(form1, "tabPage5_Enter", null, EventArgs.Empty);
+            Fane("tabPage5");
             VælgISpecialReservation(vogn1);
             VælgISpecialReservation(vogn2);
             Udfyld("SUTelefon", telefon);
@@ -120,7 +132,7 @@ namespace HovedOpgave.Tests
                                                      .Rows.Cast<System.Data.DataRow>().Select(r => r["Vognnr"].ToString()).OrderBy(v => v));
 
             // Samme telefonnummer igen: kunden findes, og programmet tilbyder at opdatere den.
-            VælgISpecialReservation(Vogn());
+            VælgISpecialReservation(vogn3);
             Udfyld("SUNavn", "Special Kunde Ny");
             Udfyld("SUPrisPrVogn", "1500");
             beskeder = Ui.Answering(() => Ui.Call(form1, "GemButton_Click", null, EventArgs.Empty), "Yes", "OK", "No");
@@ -132,7 +144,7 @@ namespace HovedOpgave.Tests
         [Fact]
         public void SpecialReservationUdenPrisEllerVogneGemmerIkke()
         {
-            Ui.Call(form1, "tabPage5_Enter", null, EventArgs.Empty);
+            Fane("tabPage5");
             Ui.Answering(() => Ui.Call(form1, "GemButton_Click", null, EventArgs.Empty), "No");
             ErrorProvider fejl = Ui.Get<ErrorProvider>(form1, "errorProvider1");
             Assert.Equal("skal udfyldes", fejl.GetError(Ui.Get<TextBox>(form1, "SUPrisPrVogn")));
@@ -146,14 +158,16 @@ namespace HovedOpgave.Tests
         public void FindOgSletReservationerPåTelefonOgNavn()
         {
             string vogn = Vogn();
-            int telefon = Kunde("Slet Kunde " + næste);
+            string navn = "Slet Kunde " + næste;
+            int telefon = Kunde(navn);
             Lej(vogn, telefon, dag, dag.AddDays(1));
             Lej(vogn, telefon, dag.AddDays(20), dag.AddDays(21));
             ListView fundne = form1.listView12;
 
             Udfyld("SletResTlf", telefon.ToString());
+            Fane("tabPage8");
             Ui.Call(form1, "button4_Click", null, EventArgs.Empty);
-            Assert.Equal("Slet Kunde " + næste, Ui.Get<TextBox>(form1, "SletResNavn").Text);
+            Assert.Equal(navn, Ui.Get<TextBox>(form1, "SletResNavn").Text);
             Assert.Equal(2, fundne.Items.Count);
 
             Udfyld("SletResTlf", "");
@@ -172,16 +186,18 @@ namespace HovedOpgave.Tests
         public void StatistikForVogneOgKunder()
         {
             string vogn = Vogn("Statistik Vogn");
-            int telefon = Kunde("Statistik Kunde " + næste);
+            string navn = "Statistik Kunde " + næste;
+            int telefon = Kunde(navn);
             Lej(vogn, telefon, dag, dag.AddDays(1));
             Lej(vogn, telefon, dag.AddDays(30), dag.AddDays(31));
 
+            Fane("tabPage4");
             Ui.Call(form1, "button1_Click", null, EventArgs.Empty);
             ListViewItem v = Ui.Get<ListView>(form1, "listView3").Items.Cast<ListViewItem>().Single(i => i.Text == vogn);
             Assert.Equal(new[] { "Statistik Vogn", "2", "Campingvogn" }, new[] { v.SubItems[1].Text, v.SubItems[2].Text, v.SubItems[3].Text });
 
             Ui.Call(form1, "button5_Click", null, EventArgs.Empty);
-            ListViewItem k = Ui.Get<ListView>(form1, "listView7").Items.Cast<ListViewItem>().Single(i => i.Text == "Statistik Kunde " + næste);
+            ListViewItem k = Ui.Get<ListView>(form1, "listView7").Items.Cast<ListViewItem>().Single(i => i.Text == navn);
             Assert.Equal("2", k.SubItems[1].Text);
         }
 
@@ -191,7 +207,7 @@ namespace HovedOpgave.Tests
             string vogn = Vogn();
             int telefon = Kunde("Oversigt Kunde");
             Lej(vogn, telefon, dag, dag.AddDays(1));
-            Ui.Call(form1, "tabPage2_Enter", null, EventArgs.Empty);
+            Fane("tabPage2");
 
             Assert.Contains(vogn, Kolonne(form1.VogneView, 0));
             Assert.Contains(telefon.ToString(), Kolonne(form1.kunderView, 0));
@@ -218,7 +234,7 @@ namespace HovedOpgave.Tests
         public void PriserViserMånederOgGasOgSletterGas()
         {
             Db.Exec("spGemGas", "@GasKg", 33, "@Pris", 250m);
-            Ui.Call(form1, "tabPage1_Enter", null, EventArgs.Empty);
+            Fane("tabPage1");
             Assert.Equal(12, form1.udlejningPrisView.Items.Count);
             Assert.Equal("Januar", form1.udlejningPrisView.Items[0].Text);
 

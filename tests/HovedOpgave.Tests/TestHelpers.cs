@@ -12,7 +12,18 @@ namespace HovedOpgave.Tests
 {
     // Alle tests deler Application.OpenForms og databasen: ingen parallelle kørsler.
     [CollectionDefinition("ui", DisableParallelization = true)]
-    public class UiCollection { }
+    public class UiCollection : ICollectionFixture<ProgramFolder> { }
+
+    // Programmet læser filer som BaseDirectory + "icon.ico"; testværten giver mappen uden afsluttende '/'.
+    public class ProgramFolder
+    {
+        public ProgramFolder()
+        {
+            AppDomainSetup setup = (AppDomainSetup)typeof(AppDomain).GetMethod("getSetup", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(AppDomain.CurrentDomain, null);
+            setup.ApplicationBase = setup.ApplicationBase.TrimEnd('/') + "/";
+        }
+    }
 
     public static class Ui
     {
