@@ -46,8 +46,8 @@ END //
 CREATE PROCEDURE spUpdateKunde(TelefonNr INT, Navn VARCHAR(100), Adresse VARCHAR(100), PostNr VARCHAR(10),
   EMail VARCHAR(100), Fax VARCHAR(20), cvr VARCHAR(20), Kontaktperson VARCHAR(100))
 BEGIN
-  UPDATE Kunde k SET k.Navn = Navn, k.Adresse = Adresse, k.PostNr = PostNr, k.EMail = EMail, k.Fax = Fax,
-    k.Cvr = cvr, k.Kontaktperson = Kontaktperson
+  UPDATE Kunde k SET k.Navn = Navn, k.Adresse = Adresse, k.PostNr = PostNr, k.EMail = EMail, k.Fax = COALESCE(Fax, k.Fax),
+    k.Cvr = COALESCE(cvr, k.Cvr), k.Kontaktperson = COALESCE(Kontaktperson, k.Kontaktperson)
   WHERE k.TelefonNr = TelefonNr;
 END //
 

@@ -455,27 +455,12 @@ namespace HovedOpgave.GUI
             {
                 decimal pris = decimal.Parse(OUPris.Text);
 
-                //Kundens fax, cvr og kontaktperson er ikke på formen: de beholdes hvis kunden findes
-                string fax = "", cvr = "", kontaktperson = "";
-                SqlConnection con = new SqlConnection(db.ConnectionStringAsString());
-                SqlCommand cmd = new SqlCommand("spVisKunde", con);
-                cmd.CommandType = CommandType.StoredProcedure;
-                cmd.Parameters.Add("@TelefonNr", SqlDbType.Int).Value = OUTelefon.Text;
-                con.Open();
-                SqlDataReader reader = cmd.ExecuteReader();
-                while (reader.Read())
-                {
-                    fax = reader["Fax"].ToString();
-                    cvr = reader["Cvr"].ToString();
-                    kontaktperson = reader["KontaktPerson"].ToString();
-                }
-                con.Close();
-
-                if (!new Logic().GemKunde(OUTelefon.Text, OUNavn.Text, OUAdresse.Text, OUPostNr.Text, OUBy.Text, OULand.Text, OUEmail.Text, fax, cvr, kontaktperson))
+                //Kundens fax, cvr og kontaktperson er ikke på formen: null beholder dem hvis kunden findes
+                if (!new Logic().GemKunde(OUTelefon.Text, OUNavn.Text, OUAdresse.Text, OUPostNr.Text, OUBy.Text, OULand.Text, OUEmail.Text, null, null, null))
                     return;
 
-                con = new SqlConnection(db.ConnectionStringAsString());
-                cmd = new SqlCommand("spOpretUdlejning", con);
+                SqlConnection con = new SqlConnection(db.ConnectionStringAsString());
+                SqlCommand cmd = new SqlCommand("spOpretUdlejning", con);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add("@VognId", SqlDbType.VarChar).Value = OUVogn.Text;
                 cmd.Parameters.Add("@TelefonNr", SqlDbType.VarChar).Value = OUTelefon.Text;
