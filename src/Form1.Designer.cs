@@ -133,6 +133,7 @@ using HovedOpgave.GUI;
                     l.ShowDialog();
                 }
             }
+            if (this.IsDisposed) Environment.Exit(0); //Mono: ExitThread i en dialog (Afslut, 6 forsøg) afslutter ikke Application.Run
 
         }
 

@@ -268,7 +268,7 @@ namespace HovedOpgave
             Bruger.Enabled = true;
             Pass.Enabled = true;
             label3.Text = "Fejl, prøv igen...";
-            label3.Visible = false;
+            label3.Visible = true;
         }
 
         void timer_Tick2(object sender, EventArgs e)
