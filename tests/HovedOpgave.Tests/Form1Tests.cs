@@ -155,6 +155,61 @@ namespace HovedOpgave.Tests
         }
 
         [Fact]
+        public void SpecialReservationTællerDageFinderByOgKundeOgSætterFortelt()
+        {
+            Fane("tabPage5");
+            Ui.Get<ExtendedDateTimePicker>(form1, "SUStartDato").Value = dag;
+            Ui.Get<ExtendedDateTimePicker>(form1, "SUSlutDato").Value = dag.AddDays(10);
+            Ui.Call(form1, "extendedDateTimePicker4_CloseUp", null, EventArgs.Empty);
+            Assert.Equal("10", Ui.Get<TextBox>(form1, "SUAntalDage").Text);
+            Assert.Equal(" ca.  1,4", Ui.Get<TextBox>(form1, "SUAntalUger").Text);
+            Ui.Get<ExtendedDateTimePicker>(form1, "SUStartDato").Value = dag.AddDays(11);
+            Ui.Call(form1, "extendedDateTimePicker3_CloseUp", null, EventArgs.Empty);
+            Assert.Equal("Startdatoen overskrider slutdatoen!", Ui.Get<ErrorProvider>(form1, "errorProvider1").GetError(Ui.Get<TextBox>(form1, "SUAntalDage")));
+
+            Udfyld("SUPnr", "8000");
+            Ui.Call(form1, "SUPnr_KeyUp", null, null);
+            Assert.Equal("Aarhus C", Ui.Get<TextBox>(form1, "SUby").Text);
+
+            int telefon = Kunde("Søgt Kunde");
+            Udfyld("SUTelefon", (telefon + 1).ToString());
+            Assert.Equal(new[] { "Kunden findes ikke i databasen!" }, Ui.Answering(() => Ui.Call(form1, "button12_Click", null, EventArgs.Empty), "OK"));
+            Udfyld("SUTelefon", telefon.ToString());
+            Ui.Call(form1, "button12_Click", null, EventArgs.Empty);
+            Assert.Equal("Søgt Kunde", Ui.Get<TextBox>(form1, "SUNavn").Text);
+
+            // Højreklik på en valgt vogn: Fortelt? sætter 1, Slet fjerner den
+            string vogn = Vogn();
+            Fane("tabPage7");
+            Fane("tabPage5");
+            VælgISpecialReservation(vogn);
+            ListView valgte = Ui.Get<ListView>(form1, "listView8");
+            valgte.Items[0].Selected = true;
+            Ui.Call(form1, "listView8_MouseClick", valgte, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            valgte.ContextMenu.MenuItems[1].PerformClick();
+            Assert.Equal("1", valgte.Items[0].SubItems[3].Text);
+            valgte.ContextMenu.MenuItems[0].PerformClick();
+            Assert.Empty(valgte.Items);
+            Assert.Equal("0", Ui.Get<TextBox>(form1, "SUAntalVogne").Text);
+        }
+
+        [Fact]
+        public void HjælpViserTekstOgGiverKontaktLinketTilBrowseren()
+        {
+            Assert.StartsWith("Hvis du oplever fejl", Ui.Get<TextBox>(form1, "textBox8").Text);
+            string mappe = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "browser" + næste), fil = mappe + "/adresse";
+            System.IO.Directory.CreateDirectory(mappe);
+            System.IO.File.WriteAllText(mappe + "/browser", "#!/bin/sh\necho \"$1\" > " + fil + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + mappe + "/browser").WaitForExit();
+            Environment.SetEnvironmentVariable("BROWSER", mappe + "/browser");
+
+            Ui.Call(form1, "linkLabel1_LinkClicked", null, null);
+            for (int i = 0; i < 50 && !System.IO.File.Exists(fil); i++)
+                Ui.Pump(100);
+            Assert.Equal("http://www.nordlys-software.example/Kontakt.aspx", System.IO.File.ReadAllText(fil).Trim());
+        }
+
+        [Fact]
         public void FindOgSletReservationerPåTelefonOgNavn()
         {
             string vogn = Vogn();
