@@ -11,58 +11,20 @@ namespace HovedOpgave.Tests
     [Collection("ui")]
     public class Form1Tests : IDisposable
     {
-        static int næste = new Random().Next(1000, 9000) * 10;
         readonly Form1 form1 = Ui.OpenForm1();
         readonly DateTime dag = new DateTime(2027, 7, 12);
 
         public void Dispose() { Ui.CloseAll(); }
-
-        static string Vogn(string type = null)
-        {
-            string vognnr = "T" + (++næste);
-            type = type ?? "Kabe " + vognnr;
-            Db.Exec("spGemVogn", "@VognId", vognnr, "@Vogntype", "Campingvogn", "@Type", type, "@Alder", 3,
-                    "@Personer", 4, "@Vægt", 900, "@Totalvægt", 1200, "@Indretning", "Køjer");
-            return vognnr;
-        }
-
-        static int Kunde(string navn)
-        {
-            int telefon = 20000000 + (++næste);
-            Db.Exec("spAddKunde", "@TelefonNr", telefon, "@Navn", navn, "@Adresse", "Vej 1", "@PostNr", "8000", "@ByNavn", "Aarhus C",
-                    "@Land", "Danmark", "@EMail", "", "@Fax", 0, "@cvr", "", "@Kontaktperson", "");
-            return telefon;
-        }
-
-        void Lej(string vognnr, int telefon, DateTime start, DateTime slut)
-        {
-            Db.Exec("spOpretUdlejning", "@VognId", vognnr, "@TelefonNr", telefon.ToString(), "@GasKg", "11", "@LejeperiodeStart", start,
-                    "@LejeperiodeSlut", slut, "@Diverse", "", "@MånedId", start.Month.ToString(), "@SpecialPris", 1000m,
-                    "@Dato", DateTime.Now, "@Fortelt", 0);
-        }
 
         static string[] Kolonne(ListView list, int kolonne)
         {
             return list.Items.Cast<ListViewItem>().Select(i => i.SubItems[kolonne].Text).ToArray();
         }
 
-        // Vælg en fane som brugeren gør; Enter-håndteringen kører som i programmet
-        void Fane(string fane)
-        {
-            Ui.Get<TabControl>(form1, "tabControl1").SelectedTab = Ui.Get<TabPage>(form1, fane);
-            Ui.Pump();
-        }
-
-        void Klik(string menupunkt, string handler, params object[] args)
-        {
-            Ui.Get<ToolStripMenuItem>(form1, menupunkt).Select();
-            Ui.Call(form1, handler, args);
-        }
-
         [Fact]
         public void KolonneKlikSortererTalSomTalOgTekstSomTekst()
         {
-            Fane("tabPage4");
+            Ui.Fane(form1, "tabPage4");
             ListView list = Ui.Get<ListView>(form1, "listView7");
             list.Items.Add(new ListViewItem(new[] { "Bo", "10" }));
             list.Items.Add(new ListViewItem(new[] { "Alma", "9" }));
@@ -87,11 +49,11 @@ namespace HovedOpgave.Tests
         [Fact]
         public void KalenderViserUdlejedeOgLedigeVogne()
         {
-            string udlejet = Vogn(), ledig = Vogn();
-            int telefon = Kunde("Kalender Kunde");
-            Lej(udlejet, telefon, dag.AddDays(-2), dag.AddDays(3));
+            string udlejet = Db.Vogn(), ledig = Db.Vogn();
+            int telefon = Db.Kunde("Kalender Kunde");
+            Db.Lej(udlejet, telefon, dag.AddDays(-2), dag.AddDays(3));
 
-            Fane("tabPage7");
+            Ui.Fane(form1, "tabPage7");
             Ui.Get<MonthCalendar>(form1, "monthCalendar1").SetDate(dag);
             Ui.Call(form1, "monthCalendar1_MouseDown", null, null);
 
@@ -115,9 +77,9 @@ namespace HovedOpgave.Tests
         [Fact]
         public void SpecialReservationGemmerKundeOgEnUdlejningPrVogn()
         {
-            string vogn1 = Vogn(), vogn2 = Vogn(), vogn3 = Vogn();
-            string telefon = (30000000 + (++næste)).ToString();
-            Fane("tabPage5");
+            string vogn1 = Db.Vogn(), vogn2 = Db.Vogn(), vogn3 = Db.Vogn();
+            string telefon = (30000000 + Db.Næste()).ToString();
+            Ui.Fane(form1, "tabPage5");
             VælgISpecialReservation(vogn1);
             VælgISpecialReservation(vogn2);
             Udfyld("SUTelefon", telefon);
@@ -144,7 +106,7 @@ namespace HovedOpgave.Tests
         [Fact]
         public void SpecialReservationUdenPrisEllerVogneGemmerIkke()
         {
-            Fane("tabPage5");
+            Ui.Fane(form1, "tabPage5");
             Ui.Answering(() => Ui.Call(form1, "GemButton_Click", null, EventArgs.Empty), "No");
             ErrorProvider fejl = Ui.Get<ErrorProvider>(form1, "errorProvider1");
             Assert.Equal("skal udfyldes", fejl.GetError(Ui.Get<TextBox>(form1, "SUPrisPrVogn")));
@@ -157,7 +119,7 @@ namespace HovedOpgave.Tests
         [Fact]
         public void SpecialReservationTællerDageFinderByOgKundeOgSætterFortelt()
         {
-            Fane("tabPage5");
+            Ui.Fane(form1, "tabPage5");
             Ui.Get<ExtendedDateTimePicker>(form1, "SUStartDato").Value = dag;
             Ui.Get<ExtendedDateTimePicker>(form1, "SUSlutDato").Value = dag.AddDays(10);
             Ui.Call(form1, "extendedDateTimePicker4_CloseUp", null, EventArgs.Empty);
@@ -171,7 +133,7 @@ namespace HovedOpgave.Tests
             Ui.Call(form1, "SUPnr_KeyUp", null, null);
             Assert.Equal("Aarhus C", Ui.Get<TextBox>(form1, "SUby").Text);
 
-            int telefon = Kunde("Søgt Kunde");
+            int telefon = Db.Kunde("Søgt Kunde");
             Udfyld("SUTelefon", (telefon + 1).ToString());
             Assert.Equal(new[] { "Kunden findes ikke i databasen!" }, Ui.Answering(() => Ui.Call(form1, "button12_Click", null, EventArgs.Empty), "OK"));
             Udfyld("SUTelefon", telefon.ToString());
@@ -179,9 +141,9 @@ namespace HovedOpgave.Tests
             Assert.Equal("Søgt Kunde", Ui.Get<TextBox>(form1, "SUNavn").Text);
 
             // Højreklik på en valgt vogn: Fortelt? sætter 1, Slet fjerner den
-            string vogn = Vogn();
-            Fane("tabPage7");
-            Fane("tabPage5");
+            string vogn = Db.Vogn();
+            Ui.Fane(form1, "tabPage7");
+            Ui.Fane(form1, "tabPage5");
             VælgISpecialReservation(vogn);
             ListView valgte = Ui.Get<ListView>(form1, "listView8");
             valgte.Items[0].Selected = true;
@@ -197,7 +159,7 @@ namespace HovedOpgave.Tests
         public void HjælpViserTekstOgGiverKontaktLinketTilBrowseren()
         {
             Assert.StartsWith("Hvis du oplever fejl", Ui.Get<TextBox>(form1, "textBox8").Text);
-            string mappe = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "browser" + næste), fil = mappe + "/adresse";
+            string mappe = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "browser" + Db.Næste()), fil = mappe + "/adresse";
             System.IO.Directory.CreateDirectory(mappe);
             System.IO.File.WriteAllText(mappe + "/browser", "#!/bin/sh\necho \"$1\" > " + fil + "\n");
             System.Diagnostics.Process.Start("chmod", "+x " + mappe + "/browser").WaitForExit();
@@ -212,15 +174,15 @@ namespace HovedOpgave.Tests
         [Fact]
         public void FindOgSletReservationerPåTelefonOgNavn()
         {
-            string vogn = Vogn();
-            string navn = "Slet Kunde " + næste;
-            int telefon = Kunde(navn);
-            Lej(vogn, telefon, dag, dag.AddDays(1));
-            Lej(vogn, telefon, dag.AddDays(20), dag.AddDays(21));
+            string vogn = Db.Vogn();
+            string navn = "Slet Kunde " + Db.Næste();
+            int telefon = Db.Kunde(navn);
+            Db.Lej(vogn, telefon, dag, dag.AddDays(1));
+            Db.Lej(vogn, telefon, dag.AddDays(20), dag.AddDays(21));
             ListView fundne = form1.listView12;
 
             Udfyld("SletResTlf", telefon.ToString());
-            Fane("tabPage8");
+            Ui.Fane(form1, "tabPage8");
             Ui.Call(form1, "button4_Click", null, EventArgs.Empty);
             Assert.Equal(navn, Ui.Get<TextBox>(form1, "SletResNavn").Text);
             Assert.Equal(2, fundne.Items.Count);
@@ -240,13 +202,13 @@ namespace HovedOpgave.Tests
         [Fact]
         public void StatistikForVogneOgKunder()
         {
-            string vogn = Vogn("Statistik Vogn");
-            string navn = "Statistik Kunde " + næste;
-            int telefon = Kunde(navn);
-            Lej(vogn, telefon, dag, dag.AddDays(1));
-            Lej(vogn, telefon, dag.AddDays(30), dag.AddDays(31));
+            string vogn = Db.Vogn("Statistik Vogn");
+            string navn = "Statistik Kunde " + Db.Næste();
+            int telefon = Db.Kunde(navn);
+            Db.Lej(vogn, telefon, dag, dag.AddDays(1));
+            Db.Lej(vogn, telefon, dag.AddDays(30), dag.AddDays(31));
 
-            Fane("tabPage4");
+            Ui.Fane(form1, "tabPage4");
             Ui.Call(form1, "button1_Click", null, EventArgs.Empty);
             ListViewItem v = Ui.Get<ListView>(form1, "listView3").Items.Cast<ListViewItem>().Single(i => i.Text == vogn);
             Assert.Equal(new[] { "Statistik Vogn", "2", "Campingvogn" }, new[] { v.SubItems[1].Text, v.SubItems[2].Text, v.SubItems[3].Text });
@@ -259,10 +221,10 @@ namespace HovedOpgave.Tests
         [Fact]
         public void OversigterBetalSletKundeOgSletVogn()
         {
-            string vogn = Vogn();
-            int telefon = Kunde("Oversigt Kunde");
-            Lej(vogn, telefon, dag, dag.AddDays(1));
-            Fane("tabPage2");
+            string vogn = Db.Vogn();
+            int telefon = Db.Kunde("Oversigt Kunde");
+            Db.Lej(vogn, telefon, dag, dag.AddDays(1));
+            Ui.Fane(form1, "tabPage2");
 
             Assert.Contains(vogn, Kolonne(form1.VogneView, 0));
             Assert.Contains(telefon.ToString(), Kolonne(form1.kunderView, 0));
@@ -271,17 +233,17 @@ namespace HovedOpgave.Tests
             Assert.Equal(Color.LightPink, betaling.BackColor);
 
             betaling.Selected = true;
-            Klik("betalItem", "betalingStrip_Click", null, EventArgs.Empty);
+            Ui.Klik(form1, "betalItem", "betalingStrip_Click", null, EventArgs.Empty);
             betaling = form1.betalingView.Items.Cast<ListViewItem>().Single(i => i.Text == betaling.Text);
             Assert.Equal("Betalt", betaling.SubItems[2].Text);
             Assert.NotEqual(Color.LightPink, betaling.BackColor);
 
             form1.kunderView.Items.Cast<ListViewItem>().Single(i => i.Text == telefon.ToString()).Selected = true;
-            Ui.Answering(() => Klik("sletKundeItem", "kundeStrip_Click", null, EventArgs.Empty), "Yes");
+            Ui.Answering(() => Ui.Klik(form1, "sletKundeItem", "kundeStrip_Click", null, EventArgs.Empty), "Yes");
             Assert.DoesNotContain(telefon.ToString(), Kolonne(form1.kunderView, 0));
 
             form1.VogneView.Items.Cast<ListViewItem>().Single(i => i.Text == vogn).Selected = true;
-            Ui.Answering(() => Klik("sletStrip", "vogneStrip_MouseClick", null, null), "Yes");
+            Ui.Answering(() => Ui.Klik(form1, "sletStrip", "vogneStrip_MouseClick", null, null), "Yes");
             Assert.DoesNotContain(vogn, Kolonne(form1.VogneView, 0));
         }
 
@@ -289,12 +251,12 @@ namespace HovedOpgave.Tests
         public void PriserViserMånederOgGasOgSletterGas()
         {
             Db.Exec("spGemGas", "@GasKg", 33, "@Pris", 250m);
-            Fane("tabPage1");
+            Ui.Fane(form1, "tabPage1");
             Assert.Equal(12, form1.udlejningPrisView.Items.Count);
             Assert.Equal("Januar", form1.udlejningPrisView.Items[0].Text);
 
             form1.gasPrisView.Items.Cast<ListViewItem>().Single(i => i.Text == "33").Selected = true;
-            Ui.Answering(() => Klik("gasSletItem", "gasPrisStrip_Click", null, EventArgs.Empty), "Yes");
+            Ui.Answering(() => Ui.Klik(form1, "gasSletItem", "gasPrisStrip_Click", null, EventArgs.Empty), "Yes");
             Assert.DoesNotContain("33", Kolonne(form1.gasPrisView, 0));
         }
     }

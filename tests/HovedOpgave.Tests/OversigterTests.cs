@@ -10,44 +10,9 @@ namespace HovedOpgave.Tests
     [Collection("ui")]
     public class OversigterTests : IDisposable
     {
-        static int næste = new Random().Next(1000, 9000) * 10;
         readonly Form1 form1 = Ui.OpenForm1();
 
         public void Dispose() { Ui.CloseAll(); }
-
-        static string NyVogn(string type)
-        {
-            string vognnr = "O" + (++næste);
-            Db.Exec("spGemVogn", "@VognId", vognnr, "@Vogntype", "Teltvogn", "@Type", type, "@Alder", 2,
-                    "@Personer", 4, "@Vægt", 500, "@Totalvægt", 750, "@Indretning", "Køjer");
-            return vognnr;
-        }
-
-        static int NyKundeMedUdlejning(string navn, string vognnr)
-        {
-            int telefon = 40000000 + (++næste);
-            Db.Exec("spAddKunde", "@TelefonNr", telefon, "@Navn", navn, "@Adresse", "Vej 2", "@PostNr", "5000", "@ByNavn", "Odense C",
-                    "@Land", "Danmark", "@EMail", "", "@Fax", 0, "@cvr", "", "@Kontaktperson", "");
-            Db.Exec("spOpretUdlejning", "@VognId", vognnr, "@TelefonNr", telefon.ToString(), "@GasKg", "5",
-                    "@LejeperiodeStart", new DateTime(2027, 8, 2), "@LejeperiodeSlut", new DateTime(2027, 8, 9), "@Diverse", "",
-                    "@MånedId", "8", "@SpecialPris", 0m, "@Dato", DateTime.Now, "@Fortelt", 0);
-            return telefon;
-        }
-
-        void Klik(string menupunkt, string handler, params object[] args)
-        {
-            Ui.Get<ToolStripMenuItem>(form1, menupunkt).Select();
-            Ui.Call(form1, handler, args);
-        }
-
-        // Fanen vises som når brugeren vælger den (Mono giver først en ListView markeringer når den er vist).
-        void Fane(string fane, string enter)
-        {
-            Ui.Get<TabControl>(form1, "tabControl1").SelectedTab = Ui.Get<TabPage>(form1, fane);
-            Ui.Pump(50);
-            if (enter != null)
-                Ui.Call(form1, enter, null, EventArgs.Empty);
-        }
 
         static T Åben<T>(string navn) where T : Form { return (T)Application.OpenForms[navn]; }
 
@@ -61,10 +26,10 @@ namespace HovedOpgave.Tests
         [Fact]
         public void VognOprettesOgListesOgEnVistVognÆndres()
         {
-            Fane("tabPage2", "tabPage2_Enter");
-            string vognnr = "O" + (++næste);
+            Ui.Fane(form1, "tabPage2");
+            string vognnr = "O" + Db.Næste();
 
-            Klik("opretNyStrip", "vogneStrip_MouseClick", null, null);
+            Ui.Klik(form1, "opretNyStrip", "vogneStrip_MouseClick", null, null);
             Vogn vogn = Åben<Vogn>("Vogn");
             Assert.Equal("", vogn.vVognnr.Text);
             vogn.vVognnr.Text = vognnr; vogn.vVogntype.Text = "Campingvogn"; vogn.vType.Text = "Hobby 400";
@@ -89,18 +54,20 @@ namespace HovedOpgave.Tests
         [Fact]
         public void KundeOprettesOgEnVistKundeÆndresMedSineUdlejninger()
         {
-            Fane("tabPage2", "tabPage2_Enter");
-            string ny = (40000000 + (++næste)).ToString();
-            Klik("opretKundeItem", "kundeStrip_Click", null, EventArgs.Empty);
+            Ui.Fane(form1, "tabPage2");
+            string ny = (40000000 + Db.Næste()).ToString();
+            Ui.Klik(form1, "opretKundeItem", "kundeStrip_Click", null, EventArgs.Empty);
             Kunde kunde = Åben<Kunde>("Kunde");
             kunde.KTelefon.Text = ny; kunde.KNavn.Text = "Ny Kunde"; kunde.Kadr.Text = "Gade 3"; kunde.KPostnr.Text = "8200";
             kunde.Kby.Text = "Aarhus N"; kunde.Kland.Text = "Danmark";
             Gem(kunde);
             Assert.Equal("Ny Kunde", Række(form1.kunderView, ny).SubItems[1].Text);
 
-            string vognnr = NyVogn("Kunde Vogn");
-            int telefon = NyKundeMedUdlejning("Gammel Kunde", vognnr);
-            Fane("tabPage2", "tabPage2_Enter");
+            string vognnr = Db.Vogn("Kunde Vogn");
+            int telefon = Db.Kunde("Gammel Kunde");
+            Db.Lej(vognnr, telefon, new DateTime(2027, 8, 2), new DateTime(2027, 8, 9));
+            Ui.Fane(form1, "tabPage1");
+            Ui.Fane(form1, "tabPage2");
             Række(form1.kunderView, telefon.ToString()).Selected = true;
             Ui.Call(form1, "listView5_MouseDoubleClick", form1.kunderView, null);
             kunde = Åben<Kunde>("Kunde");
@@ -116,8 +83,8 @@ namespace HovedOpgave.Tests
         [Fact]
         public void NyGasStørrelseTilføjesOgDensPrisÆndres()
         {
-            Fane("tabPage1", "tabPage1_Enter");
-            Klik("gasTilføjNyItem", "gasPrisStrip_Click", null, EventArgs.Empty);
+            Ui.Fane(form1, "tabPage1");
+            Ui.Klik(form1, "gasTilføjNyItem", "gasPrisStrip_Click", null, EventArgs.Empty);
             GasPris gas = Åben<GasPris>("GasPris");
             Assert.Equal(new[] { "", "" }, new[] { gas.gasKgTextBox.Text, gas.gasPrisTextBox.Text });
             gas.gasKgTextBox.Text = "47";
@@ -128,7 +95,7 @@ namespace HovedOpgave.Tests
                 Assert.Equal(310m, decimal.Parse(Række(form1.gasPrisView, "47").SubItems[1].Text));
 
                 Række(form1.gasPrisView, "47").Selected = true;
-                Klik("gasAendrePriserItem", "gasPrisStrip_Click", null, EventArgs.Empty);
+                Ui.Klik(form1, "gasAendrePriserItem", "gasPrisStrip_Click", null, EventArgs.Empty);
                 gas = Åben<GasPris>("GasPris");
                 Assert.Equal("47", gas.gasKgTextBox.Text);
                 Assert.True(gas.gasKgTextBox.ReadOnly);
@@ -145,10 +112,10 @@ namespace HovedOpgave.Tests
         [Fact]
         public void EnMånedsPriserÆndres()
         {
-            Fane("tabPage1", "tabPage1_Enter");
+            Ui.Fane(form1, "tabPage1");
             string[] før = Række(form1.udlejningPrisView, "Februar").SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
             Række(form1.udlejningPrisView, "Februar").Selected = true;
-            Klik("UdlejningAendrePriserItem", "udlejningsPrisStrip_Click", null, EventArgs.Empty);
+            Ui.Klik(form1, "UdlejningAendrePriserItem", "udlejningsPrisStrip_Click", null, EventArgs.Empty);
             UdlejningsPris pris = Åben<UdlejningsPris>("UdlejningsPris");
             Assert.Equal(før, new[] { pris.udlPrisMånedBox, pris.udlPrisCVprUgeBox, pris.udlPrisCVprDagBox, pris.udlPrisTeltPrUgeBox, pris.udlPrisTeltPrDagBox }.Select(t => t.Text));
             pris.udlPrisCVprUgeBox.Text = "2100"; pris.udlPrisCVprDagBox.Text = "350";
@@ -169,10 +136,11 @@ namespace HovedOpgave.Tests
         [Fact]
         public void SøgIHverListeMarkererFundneOgSigerTilNårIntetFindes()
         {
-            string type = "Søgevogn " + næste, navn = "Søge Kunde " + næste;
-            int telefon = NyKundeMedUdlejning(navn, NyVogn(type));
-            Fane("tabPage2", "tabPage2_Enter");
-            Fane("tabPage8", null);
+            string type = "Søgevogn " + Db.Næste(), navn = "Søge Kunde " + Db.Næste(), ingen = "ingen sådan " + Db.Næste();
+            int telefon = Db.Kunde(navn);
+            Db.Lej(Db.Vogn(type), telefon, new DateTime(2027, 8, 2), new DateTime(2027, 8, 9));
+            Ui.Fane(form1, "tabPage2");
+            Ui.Fane(form1, "tabPage8");
             Ui.Get<TextBox>(form1, "SletResTlf").Text = telefon.ToString();
             Ui.Call(form1, "button4_Click", null, EventArgs.Empty);
 
@@ -186,15 +154,15 @@ namespace HovedOpgave.Tests
                 ListView list = l.Item3;
                 if (list.Items.Count > 0)
                     list.Items[0].Selected = true;
-                Klik(l.Item1, l.Item2, null, l.Item2.EndsWith("MouseClick") ? null : EventArgs.Empty);
+                Ui.Klik(form1, l.Item1, l.Item2, null, l.Item2.EndsWith("MouseClick") ? null : EventArgs.Empty);
                 SogForm søg = Åben<SogForm>("SogForm");
                 Ui.Get<TextBox>(søg, "sogTextBox").Text = l.Item4;
                 Ui.Call(søg, "sogButton_Click", null, EventArgs.Empty);
                 ListViewItem fundet = list.SelectedItems.Cast<ListViewItem>().Single();
                 Assert.Contains(fundet.SubItems.Cast<ListViewItem.ListViewSubItem>(), s => s.Text.Equals(l.Item4, StringComparison.CurrentCultureIgnoreCase));
 
-                Ui.Get<TextBox>(søg, "sogTextBox").Text = "ingen sådan " + næste;
-                Assert.Equal(new[] { "Ingen fundet med \"ingen sådan " + næste + "\"" },
+                Ui.Get<TextBox>(søg, "sogTextBox").Text = ingen;
+                Assert.Equal(new[] { "Ingen fundet med \"" + ingen + "\"" },
                              Ui.Answering(() => Ui.Call(søg, "sogButton_Click", null, EventArgs.Empty), "OK"));
                 søg.Dispose();
             }

@@ -90,6 +90,21 @@ namespace HovedOpgave.Tests
             return (T)target.GetType().GetField(field, All).GetValue(target);
         }
 
+        // Vælg en fane som brugeren gør; Enter-håndteringen kører som i programmet
+        // (Mono giver først en ListView markeringer, når den er vist)
+        public static void Fane(Form1 form1, string fane)
+        {
+            Get<TabControl>(form1, "tabControl1").SelectedTab = Get<TabPage>(form1, fane);
+            Pump();
+        }
+
+        // Et klik på et punkt i en af Form1's kontekstmenuer
+        public static void Klik(Form1 form1, string menupunkt, string handler, params object[] args)
+        {
+            Get<ToolStripMenuItem>(form1, menupunkt).Select();
+            Call(form1, handler, args);
+        }
+
         public static Form1 OpenForm1()
         {
             Form1 form1 = new Form1();
@@ -113,6 +128,34 @@ namespace HovedOpgave.Tests
 
     public static class Db
     {
+        static int næste = new Random().Next(1000, 9000) * 10;
+
+        // Et nyt tal til vognnumre, telefonnumre og navne
+        public static int Næste() { return ++næste; }
+
+        public static string Vogn(string type = null, string vogntype = "Campingvogn")
+        {
+            string vognnr = "V" + Næste();
+            Exec("spGemVogn", "@VognId", vognnr, "@Vogntype", vogntype, "@Type", type ?? "Kabe " + vognnr, "@Alder", 3,
+                 "@Personer", 4, "@Vægt", 900, "@Totalvægt", 1200, "@Indretning", "Køjer");
+            return vognnr;
+        }
+
+        public static int Kunde(string navn)
+        {
+            int telefon = 20000000 + Næste();
+            Exec("spAddKunde", "@TelefonNr", telefon, "@Navn", navn, "@Adresse", "Havnegade 2", "@PostNr", "5000", "@ByNavn", "Odense C",
+                 "@Land", "Danmark", "@EMail", "a@b.dk", "@Fax", 0, "@cvr", "", "@Kontaktperson", "");
+            return telefon;
+        }
+
+        public static void Lej(string vognnr, int telefon, DateTime start, DateTime slut, int fortelt = 0, string diverse = "", decimal pris = 1000m)
+        {
+            Exec("spOpretUdlejning", "@VognId", vognnr, "@TelefonNr", telefon.ToString(), "@GasKg", "5", "@LejeperiodeStart", start,
+                 "@LejeperiodeSlut", slut, "@Diverse", diverse, "@MånedId", start.Month.ToString(), "@SpecialPris", pris,
+                 "@Dato", DateTime.Now, "@Fortelt", fortelt);
+        }
+
         static SqlCommand Command(string proc, object[] nameValue)
         {
             SqlCommand cmd = new SqlCommand(proc, new SqlConnection(DBManager.Instance().ConnectionStringAsString()));

@@ -13,33 +13,9 @@ namespace HovedOpgave.Tests
     [Collection("ui")]
     public class UdlejningTests : IDisposable
     {
-        static int næste = new Random().Next(1000, 9000) * 10;
         readonly Form1 form1 = Ui.OpenForm1();
 
         public void Dispose() { Ui.CloseAll(); }
-
-        static string Vogn(string vogntype, string type)
-        {
-            string vognnr = "U" + (++næste);
-            Db.Exec("spGemVogn", "@VognId", vognnr, "@Vogntype", vogntype, "@Type", type, "@Alder", 2,
-                    "@Personer", 4, "@Vægt", 600, "@Totalvægt", 900, "@Indretning", "");
-            return vognnr;
-        }
-
-        static int Kunde(string navn)
-        {
-            int telefon = 30000000 + (++næste);
-            Db.Exec("spAddKunde", "@TelefonNr", telefon, "@Navn", navn, "@Adresse", "Havnegade 2", "@PostNr", "5000", "@ByNavn", "Odense C",
-                    "@Land", "Danmark", "@EMail", "a@b.dk", "@Fax", 0, "@cvr", "", "@Kontaktperson", "");
-            return telefon;
-        }
-
-        static void Lej(string vognnr, int telefon, DateTime start, int fortelt, string diverse, decimal pris)
-        {
-            Db.Exec("spOpretUdlejning", "@VognId", vognnr, "@TelefonNr", telefon.ToString(), "@GasKg", "5", "@LejeperiodeStart", start,
-                    "@LejeperiodeSlut", start.AddDays(10), "@Diverse", diverse, "@MånedId", start.Month.ToString(), "@SpecialPris", pris,
-                    "@Dato", DateTime.Now, "@Fortelt", fortelt);
-        }
 
         // Vælger datoen i kalenderen: listView2 (udlejede) og listView1 (ledige) fyldes
         ListView VælgDato(DateTime dato, string liste)
@@ -62,7 +38,7 @@ namespace HovedOpgave.Tests
         [Fact]
         public void LedigVognLejesFraKalenderenTilMånedensPris()
         {
-            string vognnr = Vogn("Teltvogn", "Combi-Camp");
+            string vognnr = Db.Vogn("Combi-Camp", "Teltvogn");
             VælgDato(new DateTime(2027, 7, 12), "listView1");
             DobbeltKlik("listView1", 1, vognnr);
 
@@ -75,7 +51,7 @@ namespace HovedOpgave.Tests
             Ui.Get<DateTimePicker>(udl, "OUSlutDato").Value = new DateTime(2027, 7, 29);
             Assert.Equal(5925m, decimal.Parse(Ui.Get<TextBox>(udl, "OUPris").Text));
 
-            int telefon = 40000000 + (++næste);
+            int telefon = 40000000 + Db.Næste();
             udl.OUTelefon.Text = telefon.ToString();
             udl.OUNavn.Text = "Lise Lejer";
             udl.OUPostNr.Text = "8000";
@@ -90,9 +66,9 @@ namespace HovedOpgave.Tests
         [Fact]
         public void UdlejetVognsKundeÅbnesFraKalenderen()
         {
-            string vognnr = Vogn("Campingvogn", "Kabe 470");
-            int telefon = Kunde("Ole Olsen");
-            Lej(vognnr, telefon, new DateTime(2027, 8, 2), 0, "", 3000m);
+            string vognnr = Db.Vogn("Kabe 470", "Campingvogn");
+            int telefon = Db.Kunde("Ole Olsen");
+            Db.Lej(vognnr, telefon, new DateTime(2027, 8, 2), new DateTime(2027, 8, 12));
             VælgDato(new DateTime(2027, 8, 5), "listView2");
             DobbeltKlik("listView2", 0, telefon.ToString());
 
@@ -104,12 +80,12 @@ namespace HovedOpgave.Tests
         [Fact]
         public void KvitteringViserUdlejningenOgUdskriverDen()
         {
-            string vognnr = Vogn("Campingvogn", "Hobby 440");
-            int telefon = Kunde("Karen Kvist");
-            Lej(vognnr, telefon, new DateTime(2027, 9, 6), 0, "", 900m);
+            string vognnr = Db.Vogn("Hobby 440", "Campingvogn");
+            int telefon = Db.Kunde("Karen Kvist");
+            Db.Lej(vognnr, telefon, new DateTime(2027, 9, 6), new DateTime(2027, 9, 16));
             int første = Convert.ToInt32(Db.Query("spKvittering", "@Udlejningid", null).Rows[0]["Udlejningid"]);
             DateTime start = new DateTime(2027, 9, 20);
-            Lej(vognnr, telefon, start, 1, "Cykelholder", 1234.5m);
+            Db.Lej(vognnr, telefon, start, start.AddDays(10), 1, "Cykelholder", 1234.5m);
 
             PrintProjectHopg.Kvittering kvittering = new PrintProjectHopg.Kvittering();
             kvittering.Show();
