@@ -386,6 +386,7 @@ namespace HovedOpgave
             this.tabControl1.SelectedIndex = 0;
             this.tabControl1.Size = new System.Drawing.Size(781, 650);
             this.tabControl1.TabIndex = 1;
+            this.tabControl1.Deselecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabControl1_Deselecting);
             // 
             // tabPage7
             // 
@@ -467,6 +468,7 @@ namespace HovedOpgave
             // 
             this.monthCalendar1.Location = new System.Drawing.Point(35, 37);
             this.monthCalendar1.Name = "monthCalendar1";
+            this.monthCalendar1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F); // Mono tegner ingen dage ved 8,25 pt
             this.monthCalendar1.ShowWeekNumbers = true;
             this.monthCalendar1.TabIndex = 4;
             this.monthCalendar1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.monthCalendar1_MouseDown);
@@ -514,6 +516,7 @@ namespace HovedOpgave
             // 
             this.monthCalendar2.Location = new System.Drawing.Point(27, 25);
             this.monthCalendar2.Name = "monthCalendar2";
+            this.monthCalendar2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F); // Mono tegner ingen dage ved 8,25 pt
             this.monthCalendar2.ShowWeekNumbers = true;
             this.monthCalendar2.TabIndex = 0;
             this.monthCalendar2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.monthCalendar2_MouseDown);
@@ -2577,6 +2580,8 @@ namespace HovedOpgave
 
         private void tabPage2_Enter(object sender, EventArgs e)
         {
+            if (!FaneValgt(tabPage2))
+                return;
             logic = new Logic();
             logic.VisVogne();
             logic.BuildBetalingView();
@@ -2801,8 +2806,26 @@ namespace HovedOpgave
             { }
         }
 
+        // Mono rejser en fanes Enter igen, hver gang fokus flytter inde i fanen eller vender tilbage fra et andet vindue;
+        // .NET kun når fokus kommer ind i fanen udefra. Fanernes lister bygges derfor kun, når fanen lige er valgt.
+        private TabPage valgtFane;
+
+        private bool FaneValgt(TabPage fane)
+        {
+            bool ny = valgtFane != fane;
+            valgtFane = fane;
+            return ny;
+        }
+
+        private void tabControl1_Deselecting(object sender, TabControlCancelEventArgs e)
+        {
+            valgtFane = null;
+        }
+
         private void tabPage5_Enter(object sender, EventArgs e)
         {
+            if (!FaneValgt(tabPage5))
+                return;
             VisVogneISPReservation();
             foreach (ListViewItem item in listView8.Items.OfType<ListViewItem>().ToArray())
                 listView8.Items.Remove(item);
@@ -3050,6 +3073,8 @@ namespace HovedOpgave
 
         private void tabPage1_Enter(object sender, EventArgs e)
         {
+            if (!FaneValgt(tabPage1))
+                return;
             logic = new Logic();
             logic.BuildUdlejningPrisView();
             logic.BuildGasPrisView();

@@ -240,6 +240,7 @@ namespace HovedOpgave.GUI
             // OUStartDato
             // 
             this.OUStartDato.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.OUStartDato.CalendarFont = new System.Drawing.Font("Microsoft Sans Serif", 8F); // Mono tegner ingen dage ved 8,25 pt
             this.OUStartDato.Location = new System.Drawing.Point(90, 55);
             this.OUStartDato.Name = "OUStartDato";
             this.OUStartDato.Size = new System.Drawing.Size(110, 20);
@@ -255,6 +256,7 @@ namespace HovedOpgave.GUI
             // OUSlutDato
             // 
             this.OUSlutDato.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.OUSlutDato.CalendarFont = new System.Drawing.Font("Microsoft Sans Serif", 8F); // Mono tegner ingen dage ved 8,25 pt
             this.OUSlutDato.Location = new System.Drawing.Point(90, 85);
             this.OUSlutDato.Name = "OUSlutDato";
             this.OUSlutDato.Size = new System.Drawing.Size(110, 20);

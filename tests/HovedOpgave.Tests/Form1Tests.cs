@@ -72,6 +72,15 @@ namespace HovedOpgave.Tests
             Ui.Call(form1, "listView9_MouseDoubleClick", ledige, null);
         }
 
+        // En dag vælges i vælgerens nedfaldskalender; Mono giver derefter vælgeren fokus igen
+        void VælgIKalenderen(string vælger, DateTime dato)
+        {
+            ExtendedDateTimePicker datovælger = Ui.Get<ExtendedDateTimePicker>(form1, vælger);
+            Ui.Call(datovælger, "OnDropDown", EventArgs.Empty);
+            datovælger.Value = dato;
+            Ui.Call(datovælger, "OnGotFocus", EventArgs.Empty);
+        }
+
         void Udfyld(string felt, string tekst) { Ui.Get<TextBox>(form1, felt).Text = tekst; }
 
         [Fact]
@@ -104,6 +113,40 @@ namespace HovedOpgave.Tests
         }
 
         [Fact]
+        public void SpecialReservationBeholderDeValgteVogneNårFokusFlytterIFanen()
+        {
+            string vogn = Db.Vogn();
+            string telefon = (30000000 + Db.Næste()).ToString();
+            Ui.Fane(form1, "tabPage5");
+            Ui.Get<MonthCalendar>(form1, "monthCalendar2").Select();
+            Ui.Get<ListView>(form1, "listView9").Select();
+            VælgISpecialReservation(vogn);
+            Ui.Get<ListView>(form1, "listView8").Select();
+            Udfyld("SUTelefon", telefon);
+            Udfyld("SUNavn", "Fokus Kunde");
+            Udfyld("SUPrisPrVogn", "1500");
+            Ui.Get<Button>(form1, "GemButton").Select();
+
+            Ui.Answering(() => Ui.Call(form1, "GemButton_Click", null, EventArgs.Empty), "OK", "No");
+            Assert.Equal(vogn, Db.Query("spKundeUdlejninger", "@TelefonNr", int.Parse(telefon)).Rows[0]["Vognnr"]);
+        }
+
+        [Fact]
+        public void SpecialReservationAnnullerTømmerFelterneOgVogneneOgSætterDatoerneTilIdag()
+        {
+            string vogn = Db.Vogn();
+            Ui.Fane(form1, "tabPage5");
+            VælgISpecialReservation(vogn);
+            Udfyld("SUNavn", "Annulleret Kunde");
+            Ui.Get<ExtendedDateTimePicker>(form1, "SUStartDato").Value = dag;
+
+            Ui.Call(form1, "AnullerButton_Click", null, EventArgs.Empty);
+            Assert.Equal("", Ui.Get<TextBox>(form1, "SUNavn").Text);
+            Assert.Empty(Ui.Get<ListView>(form1, "listView8").Items);
+            Assert.Equal(DateTime.Today, Ui.Get<ExtendedDateTimePicker>(form1, "SUStartDato").Value.Date);
+        }
+
+        [Fact]
         public void SpecialReservationUdenPrisEllerVogneGemmerIkke()
         {
             Ui.Fane(form1, "tabPage5");
@@ -121,12 +164,10 @@ namespace HovedOpgave.Tests
         {
             Ui.Fane(form1, "tabPage5");
             Ui.Get<ExtendedDateTimePicker>(form1, "SUStartDato").Value = dag;
-            Ui.Get<ExtendedDateTimePicker>(form1, "SUSlutDato").Value = dag.AddDays(10);
-            Ui.Call(form1, "extendedDateTimePicker4_CloseUp", null, EventArgs.Empty);
+            VælgIKalenderen("SUSlutDato", dag.AddDays(10));
             Assert.Equal("10", Ui.Get<TextBox>(form1, "SUAntalDage").Text);
             Assert.Equal(" ca.  1,4", Ui.Get<TextBox>(form1, "SUAntalUger").Text);
-            Ui.Get<ExtendedDateTimePicker>(form1, "SUStartDato").Value = dag.AddDays(11);
-            Ui.Call(form1, "extendedDateTimePicker3_CloseUp", null, EventArgs.Empty);
+            VælgIKalenderen("SUStartDato", dag.AddDays(11));
             Assert.Equal("Startdatoen overskrider slutdatoen!", Ui.Get<ErrorProvider>(form1, "errorProvider1").GetError(Ui.Get<TextBox>(form1, "SUAntalDage")));
 
             Udfyld("SUPnr", "8000");
