@@ -387,6 +387,7 @@ namespace HovedOpgave
             this.tabControl1.Size = new System.Drawing.Size(781, 650);
             this.tabControl1.TabIndex = 1;
             this.tabControl1.Deselecting += new System.Windows.Forms.TabControlCancelEventHandler(this.tabControl1_Deselecting);
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             // 
             // tabPage7
             // 
@@ -2820,6 +2821,27 @@ namespace HovedOpgave
         private void tabControl1_Deselecting(object sender, TabControlCancelEventArgs e)
         {
             valgtFane = null;
+        }
+
+        // Mono rejser Enter, før fanen er vist, og en liste, der bygges forfra dér, får sine kolonneoverskrifter dækket af rækkerne.
+        // Listerne stilles derfor op igen, når fanen er vist.
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            OpstilLister(tabControl1.SelectedTab);
+        }
+
+        private void OpstilLister(Control forælder)
+        {
+            foreach (Control control in forælder.Controls)
+            {
+                ListView liste = control as ListView;
+                if (liste != null)
+                {
+                    liste.BeginUpdate();
+                    liste.EndUpdate();
+                }
+                OpstilLister(control);
+            }
         }
 
         private void tabPage5_Enter(object sender, EventArgs e)

@@ -288,6 +288,21 @@ namespace HovedOpgave.Tests
             Assert.DoesNotContain(vogn, Kolonne(form1.VogneView, 0));
         }
 
+        // Mono bygger fanens lister, før fanen er vist: valgt igen skal Oversigter stadig vise kolonneoverskrifterne, der sorterer
+        [Fact]
+        public void OversigterViserKolonneoverskrifterneNårFanenVælgesIgen()
+        {
+            Ui.Fane(form1, "tabPage2");
+            Ui.Fane(form1, "tabPage1");
+            Ui.Fane(form1, "tabPage2");
+            using (Bitmap punkt = new Bitmap(1, 1))
+            {
+                using (Graphics g = Graphics.FromImage(punkt))
+                    g.CopyFromScreen(form1.VogneView.PointToScreen(new Point(4, 4)), Point.Empty, new Size(1, 1));
+                Assert.NotEqual(form1.VogneView.BackColor.ToArgb(), punkt.GetPixel(0, 0).ToArgb());
+            }
+        }
+
         [Fact]
         public void PriserViserMånederOgGasOgSletterGas()
         {
