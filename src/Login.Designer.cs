@@ -202,15 +202,26 @@ namespace HovedOpgave
             cmd.Parameters.Add("@Brugernavn", SqlDbType.NVarChar).Value = Bruger.Text;
 
             psw = null;
-            con.Open();
-            SqlDataReader dr = cmd.ExecuteReader();
-            while (dr.Read())
+            try
             {
-                Byte[] bytePassword = (Byte[])dr["Password"];
-                String passEncryptedPswString = Encoding.Unicode.GetString(bytePassword);
-                psw = cryptor.Decrypt(passEncryptedPswString, true);
+                con.Open();
+                SqlDataReader dr = cmd.ExecuteReader();
+                while (dr.Read())
+                {
+                    Byte[] bytePassword = (Byte[])dr["Password"];
+                    String passEncryptedPswString = Encoding.Unicode.GetString(bytePassword);
+                    psw = cryptor.Decrypt(passEncryptedPswString, true);
+                }
             }
-            con.Close();
+            catch (SqlException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
+            finally
+            {
+                con.Close();
+            }
 
             //Hvis password stemmer overske med det i databasen
             if (Pass.Text == psw)

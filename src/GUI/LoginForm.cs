@@ -195,14 +195,25 @@ namespace HovedOpgave.GUI
             cmd.Parameters.Add("@Brugernavn", SqlDbType.NVarChar).Value = bruger;
 
             string psw = null;
-            con.Open();
-            SqlDataReader dr = cmd.ExecuteReader();
-            while (dr.Read())
+            try
             {
-                Byte[] bytePassword = (Byte[])dr["Password"];
-                psw = cryptor.Decrypt(Encoding.Unicode.GetString(bytePassword), true);
+                con.Open();
+                SqlDataReader dr = cmd.ExecuteReader();
+                while (dr.Read())
+                {
+                    Byte[] bytePassword = (Byte[])dr["Password"];
+                    psw = cryptor.Decrypt(Encoding.Unicode.GetString(bytePassword), true);
+                }
             }
-            con.Close();
+            catch (SqlException ex)
+            {
+                MessageBox.Show(ex.Message);
+                return false;
+            }
+            finally
+            {
+                con.Close();
+            }
             return pass == psw;
         }
         #endregion

@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -186,7 +185,14 @@ namespace HovedOpgave.Tests
             Ui.Call(form, "button1_Click", form, EventArgs.Empty);
             Assert.Contains(ny, File.ReadAllText(Mappe + "App.config"));
             Assert.Equal(ny, DBManager.Instance().ConnectionStringAsString());
-            Assert.Throws<SqlException>(() => LoginForm.TjekBruger("admin", "hovedopgave"));
+            // Når databasen ikke kan nås, siger login det, og man kan prøve igen
+            bool godkendt = true;
+            Assert.Single(Ui.Answering(() => godkendt = LoginForm.TjekBruger("admin", "hovedopgave"), "OK"));
+            Assert.False(godkendt);
+            Login login = Udfyld(new Login(), "admin", "hovedopgave");
+            login.Show();
+            Assert.Single(Ui.Answering(() => Ui.Call(login, "button1_Click", login, EventArgs.Empty), "OK"));
+            Assert.True(Ui.Get<Button>(login, "button1").Enabled);
         }
     }
 }
