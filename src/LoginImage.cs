@@ -37,8 +37,8 @@ namespace HovedOpgave
 
             //Fill image rectangle by specific color AND Set the background color of the image
 
-            graImg.FillRectangle(new SolidBrush(Color.White),
-                                        0, 0, width, height);
+            using (SolidBrush hvid = new SolidBrush(Color.White))
+                graImg.FillRectangle(hvid, 0, 0, width, height);
 
             //Mappings characters in image
 
@@ -54,10 +54,11 @@ namespace HovedOpgave
                 float y = rnd.Next(8) + 3;
                 int fontsize = 11 + rnd.Next(5);
 
-                graImg.DrawString("" + chars[i],
-                    new Font("verdana", fontsize, FontStyle.Bold),
-                    new SolidBrush(Color.FromArgb(1, 50, 74)), x, y);
+                using (Font font = new Font("verdana", fontsize, FontStyle.Bold))
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(1, 50, 74)))
+                    graImg.DrawString("" + chars[i], font, brush, x, y);
             }
+            graImg.Dispose();
             //Scramble the image
             ScrambleImage(bitImg, 200);
 
@@ -81,11 +82,11 @@ namespace HovedOpgave
             //mapping the source image behind the image items
             for (int i = 0; i < times; i++)
             {
-                sourceG.FillEllipse(new SolidBrush(Color.FromArgb(20, 1, 66, 94)),
-                    rnd.Next(image.Width), rnd.Next(image.Height), 5, 5);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(20, 1, 66, 94)))
+                    sourceG.FillEllipse(brush, rnd.Next(image.Width), rnd.Next(image.Height), 5, 5);
 
-                sourceG.FillRectangle(new SolidBrush(Color.FromArgb(1, 66, 94)),
-                    rnd.Next(image.Width), rnd.Next(image.Height), 1, 1);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(1, 66, 94)))
+                    sourceG.FillRectangle(brush, rnd.Next(image.Width), rnd.Next(image.Height), 1, 1);
             }
 
             //10 lines for the background image
@@ -94,10 +95,13 @@ namespace HovedOpgave
                 //line point1 and point2
                 Point p1 = new Point(rnd.Next(image.Width), rnd.Next(image.Height));
                 Point p2 = new Point(rnd.Next(image.Width), rnd.Next(image.Height));
-                sourceG.DrawLine(new Pen(new SolidBrush(Color.FromArgb(1, 66, 94)), 1), p1, p2);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(1, 66, 94)))
+                using (Pen pen = new Pen(brush, 1))
+                    sourceG.DrawLine(pen, p1, p2);
                 //draw the lines(consider the two points)
 
             }
+            sourceG.Dispose();
 
         }
 
