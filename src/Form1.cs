@@ -1904,7 +1904,7 @@ namespace HovedOpgave
                         DateTime d = monthCalendar1.SelectionStart;
                         d = d.Date;
                         string dato = d.ToString();
-                        string dato1 = dato.Substring(0, dato.IndexOf("00:00:00"));
+                        string dato1 = d.ToShortDateString();
 
                         string a = row["startdato"].ToString();
                         DateTime a1 = DateTime.Parse(a);
@@ -1996,7 +1996,7 @@ namespace HovedOpgave
                         DateTime d = monthCalendar1.SelectionStart;
                         d = d.Date;
                         string dato = d.ToString();
-                        string dato1 = dato.Substring(0, dato.IndexOf("00:00:00"));
+                        string dato1 = d.ToShortDateString();
 
                         string a = row["startdato"].ToString();
                         DateTime a1 = DateTime.Parse(a);
@@ -2119,9 +2119,9 @@ namespace HovedOpgave
             else
             {
 
+                System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(db.ConnectionStringAsString());
                 try
                 {
-                    System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(db.ConnectionStringAsString());
                     System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("spAddKunde", con);
                     cmd.CommandType = System.Data.CommandType.StoredProcedure;
                     cmd.Parameters.Add("@TelefonNr", System.Data.SqlDbType.Int).Value = SUTelefon.Text;
@@ -2131,9 +2131,9 @@ namespace HovedOpgave
                     cmd.Parameters.Add("@ByNavn", System.Data.SqlDbType.VarChar).Value = SUby.Text;
                     cmd.Parameters.Add("@Land", System.Data.SqlDbType.VarChar).Value = SUland.Text;
                     cmd.Parameters.Add("@EMail", System.Data.SqlDbType.VarChar).Value = SUemail.Text;
-                    cmd.Parameters.Add("@Fax", System.Data.SqlDbType.Int).Value = 0;
-                    cmd.Parameters.Add("@cvr", System.Data.SqlDbType.VarChar).Value = "";
-                    cmd.Parameters.Add("@Kontaktperson", System.Data.SqlDbType.VarChar).Value = "";
+                    cmd.Parameters.Add("@Fax", System.Data.SqlDbType.Int).Value = SUFax.Text == "" ? "0" : SUFax.Text;
+                    cmd.Parameters.Add("@cvr", System.Data.SqlDbType.VarChar).Value = SUcvr.Text;
+                    cmd.Parameters.Add("@Kontaktperson", System.Data.SqlDbType.VarChar).Value = SUKPerson.Text;
 
                     con.Open();
                     int i = cmd.ExecuteNonQuery();
@@ -2141,10 +2141,12 @@ namespace HovedOpgave
                 }
                 catch (FormatException)
                 {
+                    con.Close();
                     System.Windows.Forms.MessageBox.Show("Nogle felter er ikke udfyldt!");
                 }
                 catch (System.Data.SqlClient.SqlException)
                 {
+                    con.Close();
                     string caption = SUNavn.Text + " Vil blive gemt\nVil du fortsætte ?";
                     string messageBoxTitle = "Gem Kunde";
                     MessageBoxButtons buttons = MessageBoxButtons.YesNo;
@@ -2154,7 +2156,7 @@ namespace HovedOpgave
                     {
                         try
                         {
-                            System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(db.ConnectionStringAsString());
+                            con = new System.Data.SqlClient.SqlConnection(db.ConnectionStringAsString());
                             System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("spUpdateKunde", con);
                             cmd.CommandType = System.Data.CommandType.StoredProcedure;
                             cmd.Parameters.Add("@TelefonNr", System.Data.SqlDbType.Int).Value = SUTelefon.Text;
@@ -2181,16 +2183,16 @@ namespace HovedOpgave
                     }
                 }
                 GemSUUdlejning();
-            }
-            string caption1 = "ønsker du at udskrive en kvittering?";
-            string messageBoxTitle1 = "Opret Kvittering";
-            MessageBoxButtons buttons1 = MessageBoxButtons.YesNo;
-            DialogResult result1;
-            result1 = MessageBox.Show(caption1, messageBoxTitle1, buttons1);
-            if (result1 == DialogResult.Yes)
-            {
-                PrintProjectHopg.Kvittering PrintForm = new PrintProjectHopg.Kvittering();
-                PrintForm.Show();
+                string caption1 = "ønsker du at udskrive en kvittering?";
+                string messageBoxTitle1 = "Opret Kvittering";
+                MessageBoxButtons buttons1 = MessageBoxButtons.YesNo;
+                DialogResult result1;
+                result1 = MessageBox.Show(caption1, messageBoxTitle1, buttons1);
+                if (result1 == DialogResult.Yes)
+                {
+                    PrintProjectHopg.Kvittering PrintForm = new PrintProjectHopg.Kvittering();
+                    PrintForm.Show();
+                }
             }
         }
 
@@ -2227,6 +2229,7 @@ namespace HovedOpgave
             catch (SqlException sqlEx)
             {
                 MessageBox.Show(sqlEx.ToString());
+                return;
             }
 
             // Fjerner vogne fra listView8
@@ -2407,20 +2410,27 @@ namespace HovedOpgave
                 if (s != "")
                     arraylist.Add(s);
 
-            foreach (string s in arraylist)
+            try
             {
-                System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(db.ConnectionStringAsString());
-                System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("spSletUdlejning", con);
-                cmd.CommandType = System.Data.CommandType.StoredProcedure;
-                cmd.Parameters.Add("@Udlejningid", System.Data.SqlDbType.Int).Value = int.Parse(s);
+                foreach (string s in arraylist)
+                {
+                    System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(db.ConnectionStringAsString());
+                    System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("spSletUdlejning", con);
+                    cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                    cmd.Parameters.Add("@Udlejningid", System.Data.SqlDbType.Int).Value = int.Parse(s);
 
-                if (con.State == System.Data.ConnectionState.Closed)
-                    con.Open();
+                    if (con.State == System.Data.ConnectionState.Closed)
+                        con.Open();
 
-                cmd.ExecuteNonQuery();
-                con.Close();
+                    cmd.ExecuteNonQuery();
+                    con.Close();
+                }
+                SletResUdlejningsnr.Text = "";
             }
-            SletResUdlejningsnr.Text = "";
+            catch (FormatException)
+            {
+                MessageBox.Show("Udlejningsnr. skal være tal adskilt af ;");
+            }
             button4_Click(sender, e);
         }
         /// <summary>
@@ -2601,9 +2611,9 @@ namespace HovedOpgave
         private void button12_Click(object sender, EventArgs e)
         {
             errorProvider1.Clear();
+            SqlConnection con = new SqlConnection(db.ConnectionStringAsString());
             try
             {
-                SqlConnection con = new SqlConnection(db.ConnectionStringAsString());
                 SqlCommand cmd = new SqlCommand("spVisKunde", con);
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
                 cmd.Parameters.Add("@TelefonNr", System.Data.SqlDbType.Int).Value = SUTelefon.Text;
@@ -2629,6 +2639,7 @@ namespace HovedOpgave
             }
             catch
             {
+                con.Close();
                 errorProvider1.SetError(SUTelefon, "Ikke korrekt telefonnummer!");
             }
         }
@@ -2708,7 +2719,7 @@ namespace HovedOpgave
                     ListViewItem n;
                     n = new ListViewItem(listView9.SelectedItems[0].SubItems[0].Text);
                     n.SubItems.Add(listView9.SelectedItems[0].SubItems[1].Text);
-                    n.SubItems.Add(listView9.SelectedItems[0].SubItems[2].Text);
+                    n.SubItems.Add(listView9.SelectedItems[0].SubItems[listView9.SelectedItems[0].SubItems.Count - 1].Text);
                     n.SubItems.Add("0");
                     listView8.Items.Add(n);
 
@@ -2719,12 +2730,12 @@ namespace HovedOpgave
                 {
                     ListViewItem n = new ListViewItem(listView9.SelectedItems[0].SubItems[0].Text);
                     n.SubItems.Add(listView9.SelectedItems[0].SubItems[1].Text);
-                    n.SubItems.Add(listView9.SelectedItems[0].SubItems[2].Text);
+                    n.SubItems.Add(listView9.SelectedItems[0].SubItems[listView9.SelectedItems[0].SubItems.Count - 1].Text);
                     n.SubItems.Add("0");
                     bool b = false;
                     foreach (var item in listView8.Items.OfType<ListViewItem>())
                     {
-                        if (n.Text == item.Text)
+                        if (n.SubItems[1].Text == item.SubItems[1].Text)
                         {
                             MessageBox.Show(item.Text + " er allerede valgt");
                             b = true;
@@ -2752,8 +2763,8 @@ namespace HovedOpgave
         private void listView8_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
-                contextMenu2 = new ContextMenu();
             {
+                contextMenu2 = new ContextMenu();
 
                 MenuItem menuItem1 = new MenuItem("Slet");
                 MenuItem menuItem2 = new MenuItem("Fortelt?");
@@ -2784,10 +2795,10 @@ namespace HovedOpgave
 
         private void SUPnr_KeyUp(object sender, KeyEventArgs e)
         {
+            SqlConnection con = new SqlConnection(db.ConnectionStringAsString());
             try
             {
 
-                SqlConnection con = new SqlConnection(db.ConnectionStringAsString());
                 SqlCommand cmd = new SqlCommand("spVisPostnummer", con);
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
                 cmd.Parameters.Add("@PostNr", System.Data.SqlDbType.Int).Value = SUPnr.Text;
@@ -2804,7 +2815,9 @@ namespace HovedOpgave
                 con.Close();
             }
             catch (FormatException)
-            { }
+            {
+                con.Close();
+            }
         }
 
         // Mono rejser en fanes Enter igen, hver gang fokus flytter inde i fanen eller vender tilbage fra et andet vindue;
@@ -2892,7 +2905,7 @@ namespace HovedOpgave
                         DateTime d = monthCalendar2.SelectionStart;
                         d = d.Date;
                         string dato = d.ToString();
-                        string dato1 = dato.Substring(0, dato.IndexOf("00:00:00"));
+                        string dato1 = d.ToShortDateString();
 
                         string a = row["startdato"].ToString();
                         DateTime a1 = DateTime.Parse(a);
@@ -3106,7 +3119,7 @@ namespace HovedOpgave
         private void udlejningsPrisStrip_Click(object sender, EventArgs e)
         {
             HovedOpgave.GUI.UdlejningsPris UVindue = new HovedOpgave.GUI.UdlejningsPris();
-            if (UdlejningAendrePriserItem.Selected)
+            if (UdlejningAendrePriserItem.Selected && udlejningPrisView.SelectedItems.Count > 0)
             {
                 UVindue.Show();
                 UVindue.udlPrisMånedBox.Text = udlejningPrisView.SelectedItems[0].SubItems[0].Text;
@@ -3136,6 +3149,8 @@ namespace HovedOpgave
 
             if (gasSletItem.Selected)
             {
+                if (gasPrisView.SelectedItems.Count == 0)
+                    return;
                 string caption = "Er du sikker på at du vil slette gas " + gasPrisView.SelectedItems[0].SubItems[0].Text + " kg ?";
                 string messageBoxTitle = "Slet Gas";
                 MessageBoxButtons buttons = MessageBoxButtons.YesNo;
@@ -3235,7 +3250,7 @@ namespace HovedOpgave
         private void kundeStrip_Click(object sender, EventArgs e)
         {
             logic = new Logic();
-            if (sletKundeItem.Selected) 
+            if (sletKundeItem.Selected && kunderView.SelectedItems.Count > 0) 
             {
                 string c = "Er du sikker på at du vil slette Kunden " + kunderView.SelectedItems[0].SubItems[1].Text + " ?";
                 string c2 = "Er du sikker på at du vil slette " + kunderView.SelectedItems.Count + " kunder ?";

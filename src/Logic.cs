@@ -261,6 +261,8 @@ namespace HovedOpgave{
         //Slet vogn
         public void SletVogn()
         {
+            if (menu.VogneView.SelectedItems.Count == 0)
+                return;
             string Message = "Er du sikker på at du vil slette vognen " + menu.VogneView.SelectedItems[0].SubItems[0].Text + " ?";
             string Message1 = "Er du sikker på at du vil slette " + menu.VogneView.SelectedItems.Count + " Vogne ?";
             string Caption = "Slet Vogn";
@@ -339,9 +341,9 @@ namespace HovedOpgave{
         //Opret kunden, eller opdater den hvis telefonnummeret findes i forvejen (som Form1.GemButton_Click)
         public bool GemKunde(string telefonNr, string navn, string adresse, string postNr, string byNavn, string land, string email, string fax, string cvr, string kontaktperson)
         {
+            System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(dbconn.ConnectionStringAsString());
             try
             {
-                System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(dbconn.ConnectionStringAsString());
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("spAddKunde", con);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add("@TelefonNr", SqlDbType.Int).Value = telefonNr;
@@ -362,17 +364,19 @@ namespace HovedOpgave{
             }
             catch (FormatException)
             {
+                con.Close();
                 MessageBox.Show("Nogle felter er ikke udfyldt!");
                 return false;
             }
             catch (System.Data.SqlClient.SqlException)
             {
+                con.Close();
                 if (MessageBox.Show(navn + " Vil blive gemt\nVil du fortsætte ?", "Gem Kunde", MessageBoxButtons.YesNo) != DialogResult.Yes)
                     return false;
             }
             try
             {
-                System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(dbconn.ConnectionStringAsString());
+                con = new System.Data.SqlClient.SqlConnection(dbconn.ConnectionStringAsString());
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("spUpdateKunde", con);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.Add("@TelefonNr", SqlDbType.Int).Value = telefonNr;

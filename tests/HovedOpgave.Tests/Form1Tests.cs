@@ -62,6 +62,13 @@ namespace HovedOpgave.Tests
             Assert.Equal("Kalender Kunde", række.SubItems[1].Text);
             Assert.Contains(ledig, Kolonne(Ui.Get<ListView>(form1, "listView1"), 1));
             Assert.DoesNotContain(udlejet, Kolonne(Ui.Get<ListView>(form1, "listView1"), 1));
+
+            // Også hvor klokkeslættet skrives på 12-timers form
+            System.Globalization.CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try { Ui.Call(form1, "monthCalendar1_MouseDown", null, null); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = kultur; }
+            Assert.Contains(udlejet, Kolonne(Ui.Get<ListView>(form1, "listView2"), 2));
         }
 
         void VælgISpecialReservation(string vognnr)
@@ -69,7 +76,7 @@ namespace HovedOpgave.Tests
             ListView ledige = Ui.Get<ListView>(form1, "listView9");
             ledige.SelectedItems.Clear();
             ledige.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == vognnr).Selected = true;
-            Ui.Call(form1, "listView9_MouseDoubleClick", ledige, null);
+            Ui.Answering(() => Ui.Call(form1, "listView9_MouseDoubleClick", ledige, null), "OK");
         }
 
         // En dag vælges i vælgerens nedfaldskalender; Mono giver derefter vælgeren fokus igen
@@ -86,13 +93,16 @@ namespace HovedOpgave.Tests
         [Fact]
         public void SpecialReservationGemmerKundeOgEnUdlejningPrVogn()
         {
-            string vogn1 = Db.Vogn(), vogn2 = Db.Vogn(), vogn3 = Db.Vogn();
+            string vogn1 = Db.Vogn("Kabe Special"), vogn2 = Db.Vogn("Kabe Special"), vogn3 = Db.Vogn();
             string telefon = (30000000 + Db.Næste()).ToString();
             Ui.Fane(form1, "tabPage5");
             VælgISpecialReservation(vogn1);
             VælgISpecialReservation(vogn2);
             Udfyld("SUTelefon", telefon);
             Udfyld("SUNavn", "Special Kunde");
+            Udfyld("SUFax", "87654321");
+            Udfyld("SUcvr", "12345678");
+            Udfyld("SUKPerson", "Ole Olsen");
             Udfyld("SUPrisPrVogn", "1500");
             Ui.Get<ExtendedDateTimePicker>(form1, "SUStartDato").Value = dag;
             Ui.Get<ExtendedDateTimePicker>(form1, "SUSlutDato").Value = dag.AddDays(9);
@@ -101,6 +111,8 @@ namespace HovedOpgave.Tests
             Assert.Equal(new[] { "Reservation udført...", "ønsker du at udskrive en kvittering?" }, beskeder);
             Assert.Equal(new[] { vogn1, vogn2 }, Db.Query("spKundeUdlejninger", "@TelefonNr", int.Parse(telefon))
                                                      .Rows.Cast<System.Data.DataRow>().Select(r => r["Vognnr"].ToString()).OrderBy(v => v));
+            System.Data.DataRow kunde = Db.Query("spVisKunde", "@TelefonNr", int.Parse(telefon)).Rows[0];
+            Assert.Equal(new[] { "87654321", "12345678", "Ole Olsen" }, new[] { kunde["Fax"].ToString(), kunde["Cvr"].ToString(), kunde["KontaktPerson"].ToString() });
 
             // Samme telefonnummer igen: kunden findes, og programmet tilbyder at opdatere den.
             VælgISpecialReservation(vogn3);
@@ -233,6 +245,12 @@ namespace HovedOpgave.Tests
             Assert.Equal(telefon.ToString(), Ui.Get<TextBox>(form1, "SletResTlf").Text);
             Assert.Equal(2, fundne.Items.Count);
 
+            // En tastefejl i nummeret sletter intet og siger det
+            Udfyld("SletResUdlejningsnr", fundne.Items[0].Text + "x;");
+            Assert.Single(Ui.Answering(() => Ui.Call(form1, "button3_Click", null, EventArgs.Empty), "OK"));
+            Assert.Equal(2, fundne.Items.Count);
+
+            Udfyld("SletResUdlejningsnr", "");
             fundne.Items[0].Selected = true;
             Ui.Call(form1, "listView12_DoubleClick", fundne, EventArgs.Empty);
             Ui.Call(form1, "button3_Click", null, EventArgs.Empty);
@@ -279,6 +297,10 @@ namespace HovedOpgave.Tests
             Assert.Equal("Betalt", betaling.SubItems[2].Text);
             Assert.NotEqual(Color.LightPink, betaling.BackColor);
 
+            // Slet uden en valgt kunde eller vogn gør intet
+            Assert.Empty(Ui.Answering(() => Ui.Klik(form1, "sletKundeItem", "kundeStrip_Click", null, EventArgs.Empty), "Yes"));
+            Assert.Empty(Ui.Answering(() => Ui.Klik(form1, "sletStrip", "vogneStrip_MouseClick", null, null), "Yes"));
+
             form1.kunderView.Items.Cast<ListViewItem>().Single(i => i.Text == telefon.ToString()).Selected = true;
             Ui.Answering(() => Ui.Klik(form1, "sletKundeItem", "kundeStrip_Click", null, EventArgs.Empty), "Yes");
             Assert.DoesNotContain(telefon.ToString(), Kolonne(form1.kunderView, 0));
@@ -310,6 +332,10 @@ namespace HovedOpgave.Tests
             Ui.Fane(form1, "tabPage1");
             Assert.Equal(12, form1.udlejningPrisView.Items.Count);
             Assert.Equal("Januar", form1.udlejningPrisView.Items[0].Text);
+
+            // Ændre og Slet uden en valgt række gør intet
+            Ui.Klik(form1, "UdlejningAendrePriserItem", "udlejningsPrisStrip_Click", null, EventArgs.Empty);
+            Assert.Empty(Ui.Answering(() => Ui.Klik(form1, "gasSletItem", "gasPrisStrip_Click", null, EventArgs.Empty), "Yes"));
 
             form1.gasPrisView.Items.Cast<ListViewItem>().Single(i => i.Text == "33").Selected = true;
             Ui.Answering(() => Ui.Klik(form1, "gasSletItem", "gasPrisStrip_Click", null, EventArgs.Empty), "Yes");
