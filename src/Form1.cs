@@ -2763,13 +2763,14 @@ namespace HovedOpgave
         private void listView8_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
-            {
                 contextMenu2 = new ContextMenu();
+            {
 
                 MenuItem menuItem1 = new MenuItem("Slet");
                 MenuItem menuItem2 = new MenuItem("Fortelt?");
 
 
+                contextMenu2.MenuItems.Clear();
                 contextMenu2.MenuItems.AddRange(new MenuItem[] { menuItem1, menuItem2 });
                 listView8.ContextMenu = (contextMenu2);
                 menuItem1.Click += new System.EventHandler(Slet_Click);
