@@ -14,14 +14,15 @@ mkdir -p "$data"
 
 up() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
 wait_for() { for _ in $(seq 1 "$2"); do up "$1" && return 0; sleep 0.5; done; echo "port $1 does not answer; see $data/*.log" >&2; return 1; }
-alive() { [ -f "$1" ] && kill -0 "$(cat "$1")" 2>/dev/null; }
+# A pid file left by an ended session may name another process by now: the command line must match too.
+alive() { [ -f "$1" ] && grep -qa "$2" "/proc/$(cat "$1")/cmdline" 2>/dev/null; }
 
 # --- MariaDB ---
 if [ ! -d "$data/db/mysql" ]; then
   mariadb-install-db --no-defaults --user=root --datadir="$data/db" --auth-root-authentication-method=socket \
     > "$data/install.log" 2>&1
 fi
-if ! alive "$data/mariadb.pid"; then
+if ! alive "$data/mariadb.pid" mariadbd; then
   setsid mariadbd --no-defaults --user=root --datadir="$data/db" --socket="$sock" --pid-file="$data/mariadb.pid" \
     --port=3307 --bind-address=127.0.0.1 --skip-name-resolve \
     --character-set-server=utf8mb4 --collation-server=utf8mb4_danish_ci \
@@ -39,7 +40,7 @@ root -e "CREATE USER IF NOT EXISTS 'hovedopgave'@'%' IDENTIFIED BY 'hovedopgave'
 # --- TDS stand-in ---
 dotnet build "$here/SqlServer/SqlServer.csproj" -c Release -nologo -v q > "$data/sqlserver-build.log" 2>&1 \
   || { cat "$data/sqlserver-build.log" >&2; exit 1; }
-if alive "$data/sqlserver.pid"; then
+if alive "$data/sqlserver.pid" SqlServer.dll; then
   kill "$(cat "$data/sqlserver.pid")"
   for _ in $(seq 1 20); do up 1433 || break; sleep 0.25; done
 fi
