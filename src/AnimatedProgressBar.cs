@@ -10,7 +10,7 @@ namespace HovedOpgave
     /// </summary>
     public class AnimatedProgressBar : Control
     {
-        public enum RenmeVelBarStyle { BlockBounce }
+        public enum BarStyle { BlockBounce }
 
         private Timer timer = new Timer();
         private int position = 0;
@@ -19,14 +19,14 @@ namespace HovedOpgave
         public int BlockWidth { get; set; }
         public int BouncingSpeed { get; set; }
         public Color ProgressBarColor { get; set; }
-        public RenmeVelBarStyle Style { get; set; }
+        public BarStyle Style { get; set; }
 
         public AnimatedProgressBar()
         {
             BlockWidth = 12;
             BouncingSpeed = 1;
             ProgressBarColor = Color.DarkBlue;
-            Style = RenmeVelBarStyle.BlockBounce;
+            Style = BarStyle.BlockBounce;
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             timer.Interval = 10;
             timer.Tick += new EventHandler(timer_Tick);

@@ -1178,7 +1178,7 @@ namespace HovedOpgave
             this.kunderView.TabIndex = 1;
             this.kunderView.UseCompatibleStateImageBehavior = false;
             this.kunderView.View = System.Windows.Forms.View.Details;
-            this.kunderView.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listView5_MouseDoubleClick);
+            this.kunderView.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.kunderView_MouseDoubleClick);
             this.kunderView.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.kunderView_ColumnClick);
             // 
             // columnHeader21
@@ -1594,8 +1594,8 @@ namespace HovedOpgave
             this.SUSlutDato.ShowWeekNumbers = true;
             this.SUSlutDato.Size = new System.Drawing.Size(160, 20);
             this.SUSlutDato.TabIndex = 13;
-            this.SUSlutDato.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.extendedDateTimePicker4_KeyPress);
-            this.SUSlutDato.CloseUp += new System.EventHandler(this.extendedDateTimePicker4_CloseUp);
+            this.SUSlutDato.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.SUSlutDato_KeyPress);
+            this.SUSlutDato.CloseUp += new System.EventHandler(this.SUSlutDato_CloseUp);
             // 
             // SUStartDato
             // 
@@ -1604,8 +1604,8 @@ namespace HovedOpgave
             this.SUStartDato.ShowWeekNumbers = true;
             this.SUStartDato.Size = new System.Drawing.Size(160, 20);
             this.SUStartDato.TabIndex = 12;
-            this.SUStartDato.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.extendedDateTimePicker3_KeyPress);
-            this.SUStartDato.CloseUp += new System.EventHandler(this.extendedDateTimePicker3_CloseUp);
+            this.SUStartDato.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.SUStartDato_KeyPress);
+            this.SUStartDato.CloseUp += new System.EventHandler(this.SUStartDato_CloseUp);
             // 
             // Form1
             // 
@@ -2050,7 +2050,7 @@ namespace HovedOpgave
 
         }
 
-        private void listView5_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void kunderView_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             logic = new Logic();
             if (kunderView.SelectedItems.Count > 0)
@@ -2061,22 +2061,22 @@ namespace HovedOpgave
             
         }
 
-        private void extendedDateTimePicker3_CloseUp(object sender, EventArgs e)
+        private void SUStartDato_CloseUp(object sender, EventArgs e)
         {
             dagTæller();
         }
 
-        private void extendedDateTimePicker4_CloseUp(object sender, EventArgs e)
+        private void SUSlutDato_CloseUp(object sender, EventArgs e)
         {
             dagTæller();
         }
 
-        private void extendedDateTimePicker3_KeyPress(object sender, KeyPressEventArgs e)
+        private void SUStartDato_KeyPress(object sender, KeyPressEventArgs e)
         {
             dagTæller();
         }
 
-        private void extendedDateTimePicker4_KeyPress(object sender, KeyPressEventArgs e)
+        private void SUSlutDato_KeyPress(object sender, KeyPressEventArgs e)
         {
             dagTæller();
         }
@@ -2886,7 +2886,7 @@ namespace HovedOpgave
             listView9.Columns.Add("Startdato", 75, HorizontalAlignment.Left); 
             listView9.Columns.Add("Slutdato", 75, HorizontalAlignment.Left);            
             listView9.Columns.Add("Antal Personer", 50, HorizontalAlignment.Left);
-            System.Collections.ArrayList ArrayList = new System.Collections.ArrayList();
+            System.Collections.ArrayList udlejede = new System.Collections.ArrayList();
             System.Data.DataSet dataSet = new System.Data.DataSet();
             dataSet = DBManager.Instance().UdlejetView();
 
@@ -2916,10 +2916,10 @@ namespace HovedOpgave
 
                         if (a1 <= DateTime.Parse(dato) && DateTime.Parse(dato) <= b1)
                         {
-                            ArrayList.Add(lstViewItem);
+                            udlejede.Add(lstViewItem);
                             listView9.Items.Add(lstViewItem);
-                            foreach (ListViewItem iten in listView9.Items)
-                                iten.BackColor = Color.LightPink;
+                            foreach (ListViewItem item in listView9.Items)
+                                item.BackColor = Color.LightPink;
                         }
 
                     }
@@ -2944,7 +2944,7 @@ namespace HovedOpgave
                         lstViewItem.SubItems.Add(row["antalpersoner"].ToString());
 
                         bool b = false;
-                        foreach (ListViewItem item in ArrayList)
+                        foreach (ListViewItem item in udlejede)
                         {
                             if (item.SubItems[1].Text == lstViewItem.SubItems[1].Text)
                             {

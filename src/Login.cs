@@ -128,7 +128,7 @@ namespace HovedOpgave
             this.animatedProgressBar1.Name = "animatedProgressBar1";
             this.animatedProgressBar1.ProgressBarColor = System.Drawing.Color.DarkBlue;
             this.animatedProgressBar1.Size = new System.Drawing.Size(260, 19);
-            this.animatedProgressBar1.Style = HovedOpgave.AnimatedProgressBar.RenmeVelBarStyle.BlockBounce;
+            this.animatedProgressBar1.Style = HovedOpgave.AnimatedProgressBar.BarStyle.BlockBounce;
             this.animatedProgressBar1.TabIndex = 2;
             // 
             // Login

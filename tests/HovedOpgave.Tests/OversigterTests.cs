@@ -69,7 +69,7 @@ namespace HovedOpgave.Tests
             Ui.Fane(form1, "tabPage1");
             Ui.Fane(form1, "tabPage2");
             Række(form1.kunderView, telefon.ToString()).Selected = true;
-            Ui.Call(form1, "listView5_MouseDoubleClick", form1.kunderView, null);
+            Ui.Call(form1, "kunderView_MouseDoubleClick", form1.kunderView, null);
             kunde = Åben<Kunde>("Kunde");
             Assert.Equal(new[] { "Gammel Kunde", "Odense C" }, new[] { kunde.KNavn.Text, kunde.Kby.Text });
             Assert.Equal(new[] { vognnr, "Kunde Vogn" }, new[] { kunde.kKundeView.Items[0].Text, kunde.kKundeView.Items[0].SubItems[1].Text });
