@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using System.Xml;
 
 
@@ -21,12 +20,7 @@ namespace HovedOpgave
             XmlNode node = doc.SelectSingleNode("configuration/appSettings");
             foreach (XmlNode n in node.ChildNodes)
             {
-                ListViewItem i = new ListViewItem();
-                connStr = n.Attributes["value"].Value.ToString();
-                string key = n.Attributes["key"].Value.ToString();
-                i.Text = key;
-                i.Text = connStr;
-                i.SubItems.Add(connStr);
+                connStr = n.Attributes["value"].Value;
             }
             return connStr;
         }

@@ -1883,8 +1883,7 @@ namespace HovedOpgave
             listView2.Columns.Add("Startdato", 100, HorizontalAlignment.Left);
             listView2.Columns.Add("Slutdato", 80, HorizontalAlignment.Left);
 
-            System.Data.DataSet dataSet = new System.Data.DataSet();
-            dataSet = DBManager.Instance().UdlejetView();
+            System.Data.DataSet dataSet = DBManager.Instance().UdlejetView();
 
             foreach (System.Data.DataTable datatable in dataSet.Tables)
             {
@@ -1904,7 +1903,6 @@ namespace HovedOpgave
                         DateTime d = monthCalendar1.SelectionStart;
                         d = d.Date;
                         string dato = d.ToString();
-                        string dato1 = d.ToShortDateString();
 
                         string a = row["startdato"].ToString();
                         DateTime a1 = DateTime.Parse(a);
@@ -1923,8 +1921,7 @@ namespace HovedOpgave
             listView1.Columns.Add("Vognnr", 90, HorizontalAlignment.Left);
             listView1.Columns.Add("Antal Personer", 100, HorizontalAlignment.Left);
 
-            System.Data.DataSet dataSet2 = new System.Data.DataSet();
-            dataSet2 = DBManager.Instance().HentAlleVogne();
+            System.Data.DataSet dataSet2 = DBManager.Instance().HentAlleVogne();
 
             foreach (System.Data.DataTable datatable in dataSet2.Tables)
             {
@@ -1975,8 +1972,7 @@ namespace HovedOpgave
             listView2.Columns.Add("Startdato", 100, HorizontalAlignment.Left);
             listView2.Columns.Add("Slutdato", 80, HorizontalAlignment.Left);
 
-            System.Data.DataSet dataSet = new System.Data.DataSet();
-            dataSet = DBManager.Instance().UdlejetView();
+            System.Data.DataSet dataSet = DBManager.Instance().UdlejetView();
 
             foreach (System.Data.DataTable datatable in dataSet.Tables)
             {
@@ -1996,7 +1992,6 @@ namespace HovedOpgave
                         DateTime d = monthCalendar1.SelectionStart;
                         d = d.Date;
                         string dato = d.ToString();
-                        string dato1 = d.ToShortDateString();
 
                         string a = row["startdato"].ToString();
                         DateTime a1 = DateTime.Parse(a);
@@ -2015,8 +2010,7 @@ namespace HovedOpgave
             listView1.Columns.Add("Vognnr", 90, HorizontalAlignment.Left);
             listView1.Columns.Add("Antal Personer", 100, HorizontalAlignment.Left);
 
-            System.Data.DataSet dataSet2 = new System.Data.DataSet();
-            dataSet2 = DBManager.Instance().HentAlleVogne();
+            System.Data.DataSet dataSet2 = DBManager.Instance().HentAlleVogne();
 
             foreach (System.Data.DataTable datatable in dataSet2.Tables)
             {
@@ -2087,7 +2081,7 @@ namespace HovedOpgave
             DateTime dateTime2 = this.SUStartDato.Value.Date;
             TimeSpan t = dateTime1 - dateTime2;
 
-            SUAntalDage.Text = t.Days.ToString().Substring(0);
+            SUAntalDage.Text = t.Days.ToString();
 
             double uger = (double)t.Days / 7;
 
@@ -2136,7 +2130,7 @@ namespace HovedOpgave
                     cmd.Parameters.Add("@Kontaktperson", System.Data.SqlDbType.VarChar).Value = SUKPerson.Text;
 
                     con.Open();
-                    int i = cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
                     con.Close();
                 }
                 catch (FormatException)
@@ -2169,7 +2163,7 @@ namespace HovedOpgave
                             cmd.Parameters.Add("@Kontaktperson", System.Data.SqlDbType.VarChar).Value = SUKPerson.Text;
 
                             con.Open();
-                            int i = cmd.ExecuteNonQuery();
+                            cmd.ExecuteNonQuery();
                             con.Close();
 
                         }
@@ -2221,7 +2215,7 @@ namespace HovedOpgave
                 cmd.Parameters.Add("@Dato", System.Data.SqlDbType.SmallDateTime).Value = DateTime.Now;
                 cmd.Parameters.Add("@Fortelt", System.Data.SqlDbType.TinyInt).Value = int.Parse(item.SubItems[3].Text);
                 con.Open();
-                int i = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
                 con.Close();
                 System.Threading.Thread.Sleep(100);
                 }
@@ -2250,8 +2244,7 @@ namespace HovedOpgave
             listView12.Columns.Add("LejeperiodeStart", 100, HorizontalAlignment.Left);
             listView12.Columns.Add("LejeperiodeSlut", 100, HorizontalAlignment.Left);
 
-            System.Data.DataSet dataSet = new System.Data.DataSet();
-            dataSet = DBManager.Instance().UdlejningerView();
+            System.Data.DataSet dataSet = DBManager.Instance().UdlejningerView();
 
             //Her hentes alle udlejningerne, og alle rows tilføjes ind i de forskellige kolonner.
             foreach (System.Data.DataTable datatable in dataSet.Tables)
@@ -2327,8 +2320,7 @@ namespace HovedOpgave
             listView12.Columns.Add("LejeperiodeStart", 100, HorizontalAlignment.Left);
             listView12.Columns.Add("LejeperiodeSlut", 100, HorizontalAlignment.Left);
 
-            System.Data.DataSet dataSet1 = new System.Data.DataSet();
-            dataSet1 = DBManager.Instance().UdlejningerView();
+            System.Data.DataSet dataSet1 = DBManager.Instance().UdlejningerView();
 
             foreach (System.Data.DataTable datatable in dataSet1.Tables)
             {
@@ -2442,9 +2434,6 @@ namespace HovedOpgave
         /// <param name="e"></param>
         private void listView1_ItemHover(object sender, HovedOpgave.GUI.ListViewItemHover.ItemHoverEventArgs e)
         {
-            int line = e.Item;
-            int x = e.SubItem;
-
             #region ItemText Not Visible
             if (e.ItemTextInVisible)
             {
@@ -2534,8 +2523,7 @@ namespace HovedOpgave
             VogneView.Columns.Add("Type", 125, HorizontalAlignment.Left);
             VogneView.Columns.Add("Alder", 50, HorizontalAlignment.Left);
             
-            System.Data.DataSet dataSet = new System.Data.DataSet();
-            dataSet = DBManager.Instance().VogneView();
+            System.Data.DataSet dataSet = DBManager.Instance().VogneView();
 
             foreach (System.Data.DataTable datatable in dataSet.Tables)
             {
@@ -2653,8 +2641,7 @@ namespace HovedOpgave
             listView9.Columns.Add("Vognnr", 125, HorizontalAlignment.Left);
             listView9.Columns.Add("AntalPersoner", 50, HorizontalAlignment.Left);
 
-            System.Data.DataSet dataSet = new System.Data.DataSet();
-            dataSet = DBManager.Instance().LedigeVogne();
+            System.Data.DataSet dataSet = DBManager.Instance().LedigeVogne();
 
 
             foreach (System.Data.DataTable datatable in dataSet.Tables)
@@ -2887,8 +2874,7 @@ namespace HovedOpgave
             listView9.Columns.Add("Slutdato", 75, HorizontalAlignment.Left);            
             listView9.Columns.Add("Antal Personer", 50, HorizontalAlignment.Left);
             System.Collections.ArrayList udlejede = new System.Collections.ArrayList();
-            System.Data.DataSet dataSet = new System.Data.DataSet();
-            dataSet = DBManager.Instance().UdlejetView();
+            System.Data.DataSet dataSet = DBManager.Instance().UdlejetView();
 
             foreach (System.Data.DataTable datatable in dataSet.Tables)
             {
@@ -2906,7 +2892,6 @@ namespace HovedOpgave
                         DateTime d = monthCalendar2.SelectionStart;
                         d = d.Date;
                         string dato = d.ToString();
-                        string dato1 = d.ToShortDateString();
 
                         string a = row["startdato"].ToString();
                         DateTime a1 = DateTime.Parse(a);
@@ -2926,8 +2911,7 @@ namespace HovedOpgave
                 }
             }
 
-            System.Data.DataSet dataSet2 = new System.Data.DataSet();
-            dataSet2 = DBManager.Instance().HentAlleVogne();
+            System.Data.DataSet dataSet2 = DBManager.Instance().HentAlleVogne();
 
             foreach (System.Data.DataTable datatable in dataSet2.Tables)
             {
@@ -2971,8 +2955,7 @@ namespace HovedOpgave
             listView3.Columns.Add("Antal Udlejninger", 100, HorizontalAlignment.Left);
             listView3.Columns.Add("Vogn Type", 100, HorizontalAlignment.Left);
 
-            System.Data.DataSet dataSet = new System.Data.DataSet();
-            dataSet = DBManager.Instance().VisVogneStatistik();
+            System.Data.DataSet dataSet = DBManager.Instance().VisVogneStatistik();
 
             foreach (System.Data.DataTable datatable in dataSet.Tables)
             {
@@ -3024,8 +3007,7 @@ namespace HovedOpgave
             listView7.Columns.Add("Antal Udlejninger", 100, HorizontalAlignment.Left);
 
 
-            System.Data.DataSet dataSet = new System.Data.DataSet();
-            dataSet = DBManager.Instance().VisKundeStatistik();
+            System.Data.DataSet dataSet = DBManager.Instance().VisKundeStatistik();
 
             foreach (System.Data.DataTable datatable in dataSet.Tables)
             {

@@ -27,9 +27,7 @@ namespace HovedOpgave{
             kunde.kKundeView.Columns.Add("Startdato", 100, HorizontalAlignment.Left);
             kunde.kKundeView.Columns.Add("Slutdato", 80, HorizontalAlignment.Left);
 
-            DataSet ds = new DataSet();
-
-            ds = dbconn.KKundeView();
+            DataSet ds = dbconn.KKundeView();
 
             foreach (DataTable dt in ds.Tables)
             {
@@ -56,9 +54,7 @@ namespace HovedOpgave{
             kunde = new Kunde();
             kunde.Show();
             
-            DataSet ds = new DataSet();
-
-            ds = dbconn.HentKunde();
+            DataSet ds = dbconn.HentKunde();
             foreach (DataTable dt in ds.Tables)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -94,9 +90,7 @@ namespace HovedOpgave{
             menu.gasPrisView.Columns.Add("Kg", 100, HorizontalAlignment.Left);
             menu.gasPrisView.Columns.Add("Pris", 80, HorizontalAlignment.Left);
 
-            DataSet ds = new DataSet();
-
-            ds = dbconn.HentGasPris();
+            DataSet ds = dbconn.HentGasPris();
 
             foreach (DataTable dt in ds.Tables)
             {
@@ -121,9 +115,7 @@ namespace HovedOpgave{
         #region GasKg
         public void GasKg()
         {
-            DataSet ds = new DataSet();
-
-            ds = dbconn.HentGasPris();
+            DataSet ds = dbconn.HentGasPris();
 
             foreach (DataTable dt in ds.Tables)
             {
@@ -152,8 +144,7 @@ namespace HovedOpgave{
             menu.udlejningPrisView.Columns.Add("Teltvogn pr. uge", 125, HorizontalAlignment.Left);
             menu.udlejningPrisView.Columns.Add("Teltvogn pr. dag", 125, HorizontalAlignment.Left);
 
-            DataSet ds = new DataSet();
-            ds = dbconn.VisUdlejningsPriser();
+            DataSet ds = dbconn.VisUdlejningsPriser();
 
             foreach (DataTable dt in ds.Tables)
             {
@@ -191,11 +182,8 @@ namespace HovedOpgave{
             menu.betalingView.Columns.Add("Navn", 110, HorizontalAlignment.Left);
             menu.betalingView.Columns.Add("Betalt", 120, HorizontalAlignment.Left);
 
-            DataSet ds = new DataSet();
-
-            ds = dbconn.HentBetalinger();
+            DataSet ds = dbconn.HentBetalinger();
             ArrayList AlBetalings = new ArrayList();
-            ArrayList AlHenting = new ArrayList();
 
 
             foreach (DataTable dt in ds.Tables)
@@ -232,9 +220,7 @@ namespace HovedOpgave{
         public void UdfyldVogne()
         {
 
-            DataSet ds = new DataSet();
-
-            ds = dbconn.HentVogn();
+            DataSet ds = dbconn.HentVogn();
             foreach (DataTable dt in ds.Tables)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -289,9 +275,7 @@ namespace HovedOpgave{
             menu.VogneView.Columns.Add("Alder", 40, HorizontalAlignment.Left);
 
 
-            DataSet ds = new DataSet();
-
-            ds = dbconn.HentAlleVogn();
+            DataSet ds = dbconn.HentAlleVogn();
 
             foreach (DataTable dt in ds.Tables)
             {
@@ -314,9 +298,7 @@ namespace HovedOpgave{
         //Hent kunde med tlf nr fra databasen
         public void HentKunde()
         {
-            DataSet ds = new DataSet();
-
-            ds = dbconn.HentKunde();
+            DataSet ds = dbconn.HentKunde();
             foreach (DataTable dt in ds.Tables)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -409,9 +391,7 @@ namespace HovedOpgave{
             menu.kunderView.Columns.Add("Telefonnr", 65, HorizontalAlignment.Left);
             menu.kunderView.Columns.Add("Navn", 120, HorizontalAlignment.Left);
 
-            DataSet ds = new DataSet();
-
-            ds = dbconn.KundeView();
+            DataSet ds = dbconn.KundeView();
 
             foreach (DataTable dt in ds.Tables)
             {

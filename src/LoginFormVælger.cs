@@ -114,8 +114,7 @@ using HovedOpgave.GUI;
 
         private void Opret()
         {
-            ArrayList LoginValue = new ArrayList();
-            LoginValue = this.LoginValue();
+            ArrayList LoginValue = this.LoginValue();
 
             foreach (string str in LoginValue)
             {
