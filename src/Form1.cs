@@ -1669,7 +1669,7 @@ namespace HovedOpgave
             kunderView.Items.Add("test");
 
             notifyIcon1 = new NotifyIcon();
-            notifyIcon1.Icon = new Icon(AppDomain.CurrentDomain.BaseDirectory.ToString() + "icon.ico");
+            notifyIcon1.Icon = new Icon(AppDomain.CurrentDomain.BaseDirectory + "icon.ico");
             notifyIcon1.Visible = true;
             notifyIcon1.Text = "double click";
             notifyIcon1.MouseDoubleClick += new MouseEventHandler(notifyIcon1_MouseDoubleClick);
@@ -1686,7 +1686,7 @@ namespace HovedOpgave
             // contextmenu
             //Contextmenu med knapperne luk , maximerpogram, minimer program, log ud
             contextMenu1.MenuItems.AddRange(new MenuItem[] { menuItem1, menuItem2, menuItem3, menuItem4 });            
-            notifyIcon1.ContextMenu = (contextMenu1);
+            notifyIcon1.ContextMenu = contextMenu1;
             menuItem1.Click += new System.EventHandler(menuItem1_Click);
             menuItem2.Click += new System.EventHandler(menuItem2_Click);
             menuItem3.Click += new System.EventHandler(menuItem3_Click);
@@ -1696,7 +1696,7 @@ namespace HovedOpgave
             ToolStripMenuItem information = new ToolStripMenuItem("&Menu");
             menuStrip1.Items.Add(information);
 
-            ToolStripMenuItem item1 = new ToolStripMenuItem("&Connectionstring", new Bitmap(AppDomain.CurrentDomain.BaseDirectory.ToString() + "img.png"));
+            ToolStripMenuItem item1 = new ToolStripMenuItem("&Connectionstring", new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "img.png"));
             item1.Click += new System.EventHandler(Connectionstring_Click);
             information.DropDownItems.Add(item1);
 
@@ -1704,7 +1704,7 @@ namespace HovedOpgave
             item2.Click += new System.EventHandler(LogUd_Click);
             information.DropDownItems.Add(item2);
 
-            ToolStripMenuItem item3 = new ToolStripMenuItem("&Luk", new Bitmap(AppDomain.CurrentDomain.BaseDirectory.ToString() + "exit.jpg"));
+            ToolStripMenuItem item3 = new ToolStripMenuItem("&Luk", new Bitmap(AppDomain.CurrentDomain.BaseDirectory + "exit.jpg"));
             item3.Click += new System.EventHandler(Luk_Click);
             information.DropDownItems.Add(item3);
 
@@ -2759,9 +2759,8 @@ namespace HovedOpgave
 
                 contextMenu2.MenuItems.Clear();
                 contextMenu2.MenuItems.AddRange(new MenuItem[] { menuItem1, menuItem2 });
-                listView8.ContextMenu = (contextMenu2);
+                listView8.ContextMenu = contextMenu2;
                 menuItem1.Click += new System.EventHandler(Slet_Click);
-                listView8.ContextMenu = (contextMenu2);
                 menuItem2.Click += new System.EventHandler(Fortelt_Click);
 
             }

@@ -264,7 +264,7 @@ namespace HovedOpgave
                     Bruger.Enabled = false;
                     Pass.Enabled = false;
                     button1.Enabled = false;
-                    File.Delete(AppDomain.CurrentDomain.BaseDirectory.ToString() + "Random.xml");
+                    File.Delete(AppDomain.CurrentDomain.BaseDirectory + "Random.xml");
                     Application.ExitThread();
                 }
            
@@ -310,7 +310,7 @@ namespace HovedOpgave
         void Pass_KeyPress(object sender, KeyPressEventArgs e)
         {
             
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             button1_Click(sender, e);
         }
 

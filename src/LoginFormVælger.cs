@@ -25,7 +25,7 @@ using HovedOpgave.GUI;
 		{
 			this.InitializeComponent();
 
-            string path = AppDomain.CurrentDomain.BaseDirectory.ToString() + ("logo.jpg");  
+            string path = AppDomain.CurrentDomain.BaseDirectory + "logo.jpg";  
             this.pictureBox1.Image = Image.FromFile(path);
             
             
@@ -44,17 +44,17 @@ using HovedOpgave.GUI;
 
             ArrayList LoginValue = new ArrayList();
 
-                if (File.Exists(AppDomain.CurrentDomain.BaseDirectory.ToString() + "Random.xml"))
+                if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "Random.xml"))
                 {
                     Cryptography cryptography = new Cryptography();
-                    string path = AppDomain.CurrentDomain.BaseDirectory.ToString() + "Random.xml";
+                    string path = AppDomain.CurrentDomain.BaseDirectory + "Random.xml";
                     cryptography.Decrypt(path, true);
 
                     try
                     {
                         XmlDocument doc = new XmlDocument();
                         doc.XmlResolver = null;
-                        doc.Load(AppDomain.CurrentDomain.BaseDirectory.ToString() + "Random.xml");
+                        doc.Load(AppDomain.CurrentDomain.BaseDirectory + "Random.xml");
                         XmlNode root = doc.DocumentElement;
 
                         foreach (XmlNode node in root.ChildNodes)
@@ -77,7 +77,7 @@ using HovedOpgave.GUI;
 
                     using (System.Security.Cryptography.RandomNumberGenerator random = System.Security.Cryptography.RandomNumberGenerator.Create())
                     {
-                        for (int i = 0; i < 30; i++)
+                        for (int i = 0; i < chars.Length; i++)
                         {
                             do
                                 random.GetBytes(randomByte);

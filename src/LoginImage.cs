@@ -22,7 +22,7 @@ namespace HovedOpgave
             char[] digits = new char[] { '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'B', 'C', 'D', 'E', 'F', 'G', 'H', 'I', 'J', 'K', 'L', 'M', 'N', 'O', 'P', 'Q', 'R', 'S', 'T', 'U', 'V', 'X', 'W', 'Z', 'Y' };
             char[] chars = new char[5];
 
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < chars.Length; i++)
                 chars[i] = digits[rnd.Next(digits.Length)];
 
             displayrnd = new string(chars);
